@@ -1,0 +1,59 @@
+using System;
+using System.Collections.ObjectModel;
+using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using System.Drawing.Printing;
+using MyPhotoIndex.Plugins.Printing.Resources;
+
+namespace MyPhotoIndex.Plugins
+{
+    /// <summary>
+    /// One photo filling a landscape page.
+    /// </summary>
+    class PrintPlugin1OnPage : PrintPluginBase
+    {
+        #region IPlugin Members
+
+        /// <summary>
+        /// Called when the plugin is being loaded
+        /// </summary>
+        /// <param name="applicationContext">The application context</param>
+        /// <returns>Returns false if the plugin should be disabled</returns>
+        public override bool Load(Interfaces.IApplicationContext applicationContext)
+        {
+            m_applicationContext = applicationContext;
+            // The page orientation is also fixed to landscape in GetPrintDocument. This flag only
+            // reports it to the host.
+            this.PrintLandscape = true;
+            // Returning true keeps this layout available to the user.
+            return true;
+        }
+
+        #endregion
+
+        #region IPrintPlugin Members
+
+        /// <summary>
+        /// Gets the print document
+        /// </summary>
+        /// <param name="imageDataLaist">The images to include in the document</param>
+        /// <returns></returns>
+        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        {
+            // A single cell, so one image per page, and the number of pages equals the image
+            // count.
+            return new Printing.ImagePrinting(imageDataLaist, 1, 1, true);
+        }
+
+        #endregion
+
+        #region Object Members
+
+        public override string ToString()
+        {
+            // This string is the plugin Name shown to the user.
+            return MyPhotoIndex.Plugins.Printing.Resources.Resources.ImagesPerPage_1;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,10 @@
+namespace MyPhotoIndex.Plugins.Interfaces
+{
+	/// <summary>
+	/// Settings object that the settings manager looks up by its type.
+	/// </summary>
+	public interface IDynamicSetting
+	{
+		string ToString();
+	}
+}

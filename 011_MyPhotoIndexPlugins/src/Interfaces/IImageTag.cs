@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+namespace MyPhotoIndex.Plugins.Interfaces
+{
+    /// <summary>
+    /// Node in a tag tree; Parent and ChildTags link the levels, and Path is read-only.
+    /// </summary>
+    public interface IImageTag
+    {
+        int Offset { get; set;}
+        IImageTag Parent { get; set; }
+        bool IsRoot { get; set;}
+        int Id { get; set;}
+        string Name { get; set;}
+        /// <summary>
+        /// Lets callers check a proposed name before assigning Name.
+        /// </summary>
+        bool IsNameValid(string value);
+		string Description { get; set;}
+        Image Thumbnail { get; set; }
+        List<IImageTag> ChildTags { get;}
+        string Path { get; }
+    }
+}

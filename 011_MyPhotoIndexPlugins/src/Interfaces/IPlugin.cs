@@ -1,0 +1,13 @@
+namespace MyPhotoIndex.Plugins.Interfaces
+{
+	/// <summary>
+	/// Load receives the host services and returns whether the plugin started.
+	/// </summary>
+	public interface IPlugin
+	{
+		bool Load(IApplicationContext applicationContext);
+		string Name { get;}
+		string Description { get;}
+		void Unload();
+	}
+}

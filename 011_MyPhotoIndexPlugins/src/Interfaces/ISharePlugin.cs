@@ -1,0 +1,14 @@
+using System.Drawing;
+using System.Collections.ObjectModel;
+
+namespace MyPhotoIndex.Plugins.Interfaces
+{	
+	/// <summary>
+	/// Sends the given images at the requested size; Icon is the image that represents the plugin.
+	/// </summary>
+	public interface ISharePlugin : IPlugin
+	{
+        Image Icon{get;}
+        void Send(ReadOnlyCollection<IImageData> imageFiles, Size imageSize);
+	}
+}

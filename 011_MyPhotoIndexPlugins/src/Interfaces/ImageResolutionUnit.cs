@@ -1,0 +1,13 @@
+namespace MyPhotoIndex.Plugins.Interfaces
+{
+    /// <summary>
+    /// Invalid is 0, so a unit that was never set reads as Invalid rather than Unknown.
+    /// </summary>
+    public enum ImageResolutionUnit
+    {
+        Invalid = 0,
+        Unknown = 1,
+        Inch = 2,
+        Centimeter = 3,
+    }
+}
