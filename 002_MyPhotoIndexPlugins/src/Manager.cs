@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Reflection;
 using System.IO;
-using MyPhotoIndex.Plugins.Interfaces;
+using MyPhotoIndex.Interfaces;
+using MyPhotoIndex.Interfaces.Plugins;
 using MyPhotoIndex.Utilities;
 using MyPhotoIndex.Utilities.Types;
 namespace MyPhotoIndex.Plugins
@@ -181,6 +183,22 @@ namespace MyPhotoIndex.Plugins
         static public IPlugin[] GetPlugins()
         {
             return m_plugins.ToArray();
+        }
+
+        /// <summary>
+        /// Returns the loaded plugins that implement T
+        /// </summary>
+        static public ReadOnlyCollection<T> GetPlugins<T>()
+        {
+            List<T> plugins = new List<T>();
+            foreach (IPlugin plugin in m_plugins)
+            {
+                if (plugin is T)
+                {
+                    plugins.Add((T)plugin);
+                }
+            }
+            return plugins.AsReadOnly();
         }
 
 

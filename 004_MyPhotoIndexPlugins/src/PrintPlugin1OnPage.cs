@@ -1,6 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using Interfaces = MyPhotoIndex.Interfaces;
 using System.Drawing.Printing;
 using MyPhotoIndex.Plugins.Printing.Resources;
 
@@ -37,7 +37,7 @@ namespace MyPhotoIndex.Plugins
         /// </summary>
         /// <param name="imageDataLaist">The images to include in the document</param>
         /// <returns></returns>
-        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
             // A single cell, so one image per page, and the number of pages equals the image
             // count.

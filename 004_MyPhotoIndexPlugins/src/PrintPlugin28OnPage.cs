@@ -1,6 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using Interfaces = MyPhotoIndex.Interfaces;
 using System.Drawing.Printing;
 using MyPhotoIndex.Plugins.Printing.Resources;
 
@@ -35,7 +35,7 @@ namespace MyPhotoIndex.Plugins
         /// </summary>
         /// <param name="imageDataLaist">The images to include in the document</param>
         /// <returns></returns>
-        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
             // Four columns by eight rows. The page capacity is always columns times rows.
             return new MyPhotoIndex.Plugins.Printing.ImagePrinting(imageDataLaist, 4, 8, false);

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using Interfaces = MyPhotoIndex.Interfaces;
 using System.Drawing.Printing;
 using MyPhotoIndex.Plugins.Printing.Resources;
 
@@ -35,7 +35,7 @@ namespace MyPhotoIndex.Plugins
         /// </summary>
         /// <param name="imageDataLaist">The images to include in the document</param>
         /// <returns></returns>
-        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
             // One column by two rows, portrait. With no fixed size, each cell is computed from the
             // printable area.

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
-using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using Interfaces = MyPhotoIndex.Interfaces;
 using System.Drawing.Printing;
 using MyPhotoIndex.Plugins.Printing.Resources;
 
@@ -35,7 +35,7 @@ namespace MyPhotoIndex.Plugins
         /// </summary>
         /// <param name="imageDataLaist">The images to include in the document</param>
         /// <returns></returns>
-        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
             // One column by two rows, portrait page. The Size is in inches: PrintPage multiplies
             // it by the printer DPI, so 6 at 600 DPI gives 3600 pixels.

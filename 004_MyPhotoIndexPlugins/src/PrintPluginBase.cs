@@ -1,7 +1,7 @@
 using System;
 using System.Drawing.Printing;
 using System.Collections.ObjectModel;
-using Interfaces = MyPhotoIndex.Plugins.Interfaces;
+using Interfaces = MyPhotoIndex.Interfaces;
 
 namespace MyPhotoIndex.Plugins
 {
@@ -9,7 +9,7 @@ namespace MyPhotoIndex.Plugins
     /// Base for the print plugins. The plugin name comes from ToString, so each layout overrides
     /// ToString to return its resource string.
     /// </summary>
-    public class PrintPluginBase : Interfaces.IPrintPlugin
+    public class PrintPluginBase : Interfaces.Plugins.IPrintPlugin
     {
         private bool m_landscape;
 
@@ -66,7 +66,7 @@ namespace MyPhotoIndex.Plugins
         /// </summary>
         /// <param name="imageDataLaist">The images to include in the document</param>
         /// <returns></returns>
-        public virtual PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.IImageData> imageDataLaist)
+        public virtual PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
             // A derived plugin must override this to supply its own page layout.
             throw new NotSupportedException();

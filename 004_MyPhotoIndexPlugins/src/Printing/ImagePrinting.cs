@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using MyPhotoIndex.Plugins.Interfaces;
+using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Utilities;
 
 namespace MyPhotoIndex.Plugins.Printing

@@ -1,6 +1,7 @@
-using MyPhotoIndex.Plugins.Providers;
+using MyPhotoIndex.Interfaces.Imaging;
+using MyPhotoIndex.Interfaces.Tagging;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
 	/// <summary>
 	/// Services the host hands to each plugin when it loads.
@@ -9,6 +10,7 @@ namespace MyPhotoIndex.Plugins.Interfaces
 	{
 		ISettingsManager SettingsManager { get; }
 		IProcessProgress ProcessProgress { get; }
-        ITagsDataAccessProvider TagsDataAccessProvider { get; }
+        IImageTagCollection ImageTagCollection { get; }
+        IImageCollection ImageCollection { get; }
 	}
 }

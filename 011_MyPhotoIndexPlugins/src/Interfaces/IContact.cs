@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
 	/// <summary>
 	/// A contact's name, email and picture; Save persists the changes.

@@ -1,4 +1,4 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
 	/// <summary>
 	/// Settings object that the settings manager looks up by its type.

@@ -1,4 +1,6 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+using MyPhotoIndex.Interfaces.Imaging;
+
+namespace MyPhotoIndex.Interfaces.ImageFormatProviders
 {
 	/// <summary>
 	/// Handles encrypted media files: keys are added to a set that ClearKeys empties, and Decrypt

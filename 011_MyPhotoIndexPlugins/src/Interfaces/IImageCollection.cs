@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Indexed by image Id rather than by position, so Count is no upper bound for the indexer.

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using MyPhotoIndex.Interfaces.ImageFormatProviders;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// NotValidated is 0, so a status that was never set reads as not yet checked.
@@ -11,7 +12,11 @@ namespace MyPhotoIndex.Plugins.Interfaces
     {
         NotValidated = 0,
         Valid = 1,
-        Invalid = 2
+        Ok = Valid,
+        Online = Valid,
+        Invalid = 2,
+        BrokenLink = Invalid,
+        Absent = Invalid
     }
 
     /// <summary>
@@ -43,7 +48,22 @@ namespace MyPhotoIndex.Plugins.Interfaces
         /// <summary>
         /// Holds tag Ids that refer to IImageTag.Id.
         /// </summary>
-        List<int> Tags { get; }
+        int[] Tags { get; }
+        void AddTags(int[] tagIds);
+        void RemoveTag(int tagId);
+        void ClearTags();
+        bool TagExists(int tagId);
+        int[] Categories { get; }
+        void AddCategories(int[] categoryIds);
+        void RemoveCategory(int categoryId);
+        void ClearCategories();
+        bool CategoryExists(int categoryId);
+        DateTime LastModified { get; set; }
+        string FileSignature { get; set; }
+        int VersionParentId { get; set; }
+        DateTime VersionDate { get; set; }
+        int VersionsCount { get; set; }
+        string SourceLabel { get; set; }
         int Rating { get; set;}
         bool IsVideo { get; }
         bool CanRotate { get; }
@@ -71,7 +91,6 @@ namespace MyPhotoIndex.Plugins.Interfaces
         /// return value.
         /// </summary>
         void LoadImage(Size requestedSize, ImageLoadDelegate imageLoadDelegate);
-        Image CreateThumbnail();
-        void StartWatch();
+        Image CreateThumbnail(Size size);
     }
 }

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Camera metering modes; the members after Unknown number on from 1 in order.
@@ -194,6 +194,13 @@ namespace MyPhotoIndex.Plugins.Interfaces
     }
 
 
+}
+
+namespace MyPhotoIndex.Interfaces.ImageFormatProviders
+{
+    using System;
+    using MyPhotoIndex.Interfaces.Imaging;
+
     #region  Image/Video Interfaces
     // Definition of a class containing information about a specific format
 
@@ -225,6 +232,8 @@ namespace MyPhotoIndex.Plugins.Interfaces
         bool CanSave { get;}
         void SaveImage(Image image, IImageData imageData, string fileName);
         void SaveImage(Image image, IImageData imageData, Stream stream);
+        bool Exists(string fileName);
+        DateTime GetImageMediaLastUpdated(string fileName);
     }
 
     // Definition of a class containing information about a specific format

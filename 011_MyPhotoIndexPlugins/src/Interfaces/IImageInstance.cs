@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
 	/// <summary>
 	/// An image shown on screen, with separate rectangles for its frame and for the image drawn

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Contract a plug-in implements to read and write an image's camera and file details; every

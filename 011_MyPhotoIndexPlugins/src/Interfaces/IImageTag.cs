@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Tagging
 {
     /// <summary>
     /// Node in a tag tree; Parent and ChildTags link the levels, and Path is read-only.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Tagging
 {
     /// <summary>
     /// Store of the tag tree; tags are created under a given parent.

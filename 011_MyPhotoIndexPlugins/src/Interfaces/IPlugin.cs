@@ -1,4 +1,6 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+using MyPhotoIndex.Interfaces;
+
+namespace MyPhotoIndex.Interfaces.Plugins
 {
 	/// <summary>
 	/// Load receives the host services and returns whether the plugin started.

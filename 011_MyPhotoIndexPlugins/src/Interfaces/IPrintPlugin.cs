@@ -1,7 +1,10 @@
 using System.Drawing.Printing;
 using System.Collections.ObjectModel;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+using MyPhotoIndex.Interfaces;
+using MyPhotoIndex.Interfaces.Imaging;
+
+namespace MyPhotoIndex.Interfaces.Plugins
 {
 	/// <summary>
 	/// Builds a print document for the selected images.

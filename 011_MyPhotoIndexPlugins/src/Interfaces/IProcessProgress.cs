@@ -1,4 +1,4 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
     /// <summary>
     /// Progress of a running process; IsInfinite marks progress that has no known Maximum.

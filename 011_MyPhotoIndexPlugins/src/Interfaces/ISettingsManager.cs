@@ -1,6 +1,6 @@
 using System;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
 	/// <summary>
 	/// Settings are keyed by Type, one IDynamicSetting per type.

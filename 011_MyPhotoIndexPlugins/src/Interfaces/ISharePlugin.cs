@@ -1,7 +1,10 @@
 using System.Drawing;
 using System.Collections.ObjectModel;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+using MyPhotoIndex.Interfaces;
+using MyPhotoIndex.Interfaces.Imaging;
+
+namespace MyPhotoIndex.Interfaces.Plugins
 {	
 	/// <summary>
 	/// Sends the given images at the requested size; Icon is the image that represents the plugin.

@@ -1,6 +1,6 @@
 using System;
 
-namespace  MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
 	/// <summary>
 	/// Event data naming the changed image by its Id.

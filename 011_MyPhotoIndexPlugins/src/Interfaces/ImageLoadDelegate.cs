@@ -1,7 +1,6 @@
-using MyPhotoIndex.Plugins.Interfaces;
 using System.Drawing;
 
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Callback that hands back an image loaded for the given record.

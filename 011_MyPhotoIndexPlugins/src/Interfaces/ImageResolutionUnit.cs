@@ -1,4 +1,4 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Invalid is 0, so a unit that was never set reads as Invalid rather than Unknown.

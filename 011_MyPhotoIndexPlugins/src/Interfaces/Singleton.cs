@@ -1,4 +1,4 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces
 {
 	/// <summary>
 	/// Lazily creates one shared T per closed generic type; the new() constraint lets the getter

@@ -1,4 +1,4 @@
-namespace MyPhotoIndex.Plugins.Interfaces
+namespace MyPhotoIndex.Interfaces.Imaging
 {
     /// <summary>
     /// Video player status.

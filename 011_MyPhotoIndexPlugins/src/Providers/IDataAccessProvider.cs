@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System;
 
-namespace MyPhotoIndex.Plugins.Providers
+namespace MyPhotoIndex.Plugins.DataProviders
 {
     /// <summary>
     /// Connect must come before the table updates; continueOnError sets whether the update goes on
@@ -9,7 +9,7 @@ namespace MyPhotoIndex.Plugins.Providers
     /// </summary>
     public interface IDataAccessProvider : IDisposable
     {
-        void Connect(string connetionString);
+        bool Connect(string connetionString);
         void UpdateDataTable(System.Data.DataTable dataTable, bool continueOnError);
         void UpdateDataTable(System.Data.DataTable dataTable, bool continueOnError, bool updateIdentity);
     }

@@ -1,6 +1,6 @@
 using System.Data.OleDb;
 
-namespace MyPhotoIndex.Plugins.Providers
+namespace MyPhotoIndex.Plugins.DataProviders
 {
     /// <summary>
     /// Names the image columns that UpdateImageData writes; the members number from 0, so keep
@@ -19,7 +19,7 @@ namespace MyPhotoIndex.Plugins.Providers
         YResolution,
         ResolutionUnit,
         SoftwareUsed,
-        LastModified,
+        LastUpdated,
         ExposureTime,
         Aperture,
         MaxAperture,
@@ -49,7 +49,10 @@ namespace MyPhotoIndex.Plugins.Providers
         /// The data object must suit the column that dataColumn names.
         /// </summary>
         void UpdateImageData(int imageId, ImageDataSourceColumnId dataColumn, object  data);
+        void UpdateImageData(int imageId, ImageDataSourceColumnId[] dataColumns, object[] data);
         void RemoveImage(int imageId);
+        int GetDbVersionNumber();
+        void SetDbVersionNumber(int version);
         
     }
 

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Data;
 
-namespace MyPhotoIndex.Plugins.Providers
+namespace MyPhotoIndex.Plugins.DataProviders
 {
     /// <summary>
     /// Columns of the tag table, numbered from 0 in this order.
