@@ -10,13 +10,12 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void LoadsTheSlideShowEffectsFromThePluginsFolder()
         {
-            Manager.Init(TestFolders.PluginsFolder);
-            Manager.LoadPlugins(null);
+            TestPlugins.Load();
 
             ReadOnlyCollection<ISlideShowEffectPlugin> effects = Manager.GetPlugins<ISlideShowEffectPlugin>();
             Assert.Equal(5, effects.Count);
             Assert.Contains(effects, effect => effect.Name == "Wipe up effect");
-            Assert.Null(Manager.GetPrintPlugins());
+            Assert.Equal(6, Manager.GetPrintPlugins().Length);
 
             System.Type type = Manager.GetType("FadeInEffect");
             Assert.Equal("MyPhotoIndex.Plugins.SlideShowEffects.FadeInEffect", type.FullName);

@@ -37,8 +37,8 @@ namespace MyPhotoIndex.Plugins
         /// <returns></returns>
         public override PrintDocument GetPrintDocument(ReadOnlyCollection<Interfaces.Imaging.IImageData> imageDataLaist)
         {
-            // Four columns by eight rows. The page capacity is always columns times rows.
-            return new MyPhotoIndex.Plugins.Printing.ImagePrinting(imageDataLaist, 4, 8, false);
+            // Four columns by seven rows. The page capacity is always columns times rows.
+            return new MyPhotoIndex.Plugins.Printing.ImagePrinting(imageDataLaist, 4, 7, false);
         }
 
         #endregion

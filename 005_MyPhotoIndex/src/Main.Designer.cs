@@ -969,7 +969,6 @@ namespace MyPhotoIndex
    // 
    this.toolStripContainer2.TopToolStripPanel.AccessibleDescription = ((string)(resources.GetObject("toolStripContainer2.TopToolStripPanel.AccessibleDescription")));
    this.toolStripContainer2.TopToolStripPanel.AccessibleName = ((string)(resources.GetObject("toolStripContainer2.TopToolStripPanel.AccessibleName")));
-   this.toolStripContainer2.TopToolStripPanel.BackColor = System.Drawing.Color.Transparent;
    this.toolStripContainer2.TopToolStripPanel.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("toolStripContainer2.TopToolStripPanel.BackgroundImage")));
    resources.ApplyResources(this.toolStripContainer2.TopToolStripPanel, "toolStripContainer2.TopToolStripPanel");
    this.toolStripContainer2.TopToolStripPanel.Font = ((System.Drawing.Font)(resources.GetObject("toolStripContainer2.TopToolStripPanel.Font")));

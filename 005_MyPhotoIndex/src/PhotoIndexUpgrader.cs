@@ -1,3 +1,4 @@
+extern alias OleDbStandIn;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -6,7 +7,7 @@ namespace MyPhotoIndex
 {
     using MyPhotoIndex.Utilities;
     using MyPhotoIndex.DataAccess;
-    using System.Data.OleDb;
+    using OleDbStandIn::System.Data.OleDb;
     using MyPhotoIndex.Plugins.DataProviders;
     using MyPhotoIndex.Controls;
     using System.IO;

@@ -361,7 +361,7 @@ namespace MyPhotoIndex.Controls
             if (rectTmp.IsEmpty)
                 return;
 
-            string [] tags = ImageData.Tags;
+            int [] tags = ImageData.Tags;
             int tagsCount = tags.Length;
             if (tagsCount > 0)
             {

@@ -324,12 +324,15 @@ namespace MyPhotoIndex.Controls
         }
 
         /// <summary>
-        /// The designer starts the inner tree in Classic.
+        /// The designer starts the inner tree in Classic. Default is Classic; Drop marks the node
+        /// under a drag, for a tree that images are dropped on.
         /// </summary>
         public enum DisplayTypeEnum
         {
             Classic,
             Outlook,
+            Drop,
+            Default = Classic,
         }
 
         #endregion

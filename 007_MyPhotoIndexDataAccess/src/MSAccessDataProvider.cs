@@ -1,7 +1,8 @@
+extern alias OleDbStandIn;
 using System;
 using System.IO;
 using System.Data;
-using System.Data.OleDb;
+using OleDbStandIn::System.Data.OleDb;
 using System.Data.Common;
 using System.Text;
 
@@ -60,6 +61,7 @@ namespace MyPhotoIndex.DataAccess
 
 			m_dbConnection = new OleDbConnection(connectString) ;
 			m_dbConnection.Open();
+			m_tablesSchema = null;
 
 			ValidateDb();
 
@@ -302,8 +304,8 @@ namespace MyPhotoIndex.DataAccess
 		/// <returns></returns>
 		private bool IsTableExists(string tableName)
 		{
-			// The table list is read on the first call and kept, so tables created afterwards are
-			// not seen by later calls.
+			// The table list is read on the first call after Connect and kept, so tables created
+			// afterwards are not seen by later calls.
 			if(m_tablesSchema == null)
 			{
 				m_tablesSchema = m_dbConnection.GetSchema("Tables");
@@ -532,8 +534,8 @@ namespace MyPhotoIndex.DataAccess
 			// the same connection right after the insert.
 			OleDbCommand cmd = new OleDbCommand("SELECT @@IDENTITY", m_dbConnection);
 			
-			// Only inserts produce a new identity.
-			if (e.StatementType == StatementType.Insert)
+			// Only a successful insert produces a new identity.
+			if (e.StatementType == StatementType.Insert && e.Errors == null)
 			{
 				identity = (int)cmd.ExecuteScalar();
 				//find auto-increment column

@@ -462,6 +462,7 @@ namespace MyPhotoIndex.ImageCache
                     m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                     m_writer.Write(totalRecords = totalRecords + 1);
                 }
+                m_fileStream.Flush();
 
                 // When checkIfExist is false and the id is already present, this throws, and
                 // m_selfUpdate stays true.

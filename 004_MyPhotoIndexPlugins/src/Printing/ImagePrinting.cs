@@ -74,6 +74,11 @@ namespace MyPhotoIndex.Plugins.Printing
             // The printable area is in hundredths of an inch. In landscape it may still be
             // reported portrait-shaped, so it is swapped to match the page.
             Rectangle printRect = Rectangle.Ceiling(e.PageSettings.PrintableArea);
+            // Mono leaves PrintableArea empty; the page bounds stand for it there.
+            if (printRect.IsEmpty)
+            {
+                printRect = e.PageBounds;
+            }
             if (e.PageSettings.Landscape && printRect.Width < printRect.Height)
             {
                 printRect = new Rectangle(printRect.Y, printRect.X, printRect.Height, printRect.Width);

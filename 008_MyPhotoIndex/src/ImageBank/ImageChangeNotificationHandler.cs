@@ -231,8 +231,10 @@ namespace MyPhotoIndex.ImageBank
                 fileSystemWatcher.Created += new FileSystemEventHandler(watcher_Created);
                 fileSystemWatcher.Deleted += new FileSystemEventHandler(watcher_Deleted);
                 fileSystemWatcher.Error += new ErrorEventHandler(watcher_Error);
-                fileSystemWatcher.EnableRaisingEvents = true;
+                // Kept before it starts, so a root that can't be watched is tried once, not once
+                // per image on it.
                 m_directoryWatchers.Add(basePath, fileSystemWatcher);
+                fileSystemWatcher.EnableRaisingEvents = true;
             }
         }
         void watcher_Error(object sender, ErrorEventArgs e)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 
@@ -21,5 +22,9 @@ namespace MyPhotoIndex.Interfaces.Tagging
         Image Thumbnail { get; set; }
         List<IImageTag> ChildTags { get;}
         string Path { get; }
+        /// <summary>
+        /// Date the tag refers to; a tag tree can order a node's children by it.
+        /// </summary>
+        DateTime ReferenceDate { get; set; }
     }
 }

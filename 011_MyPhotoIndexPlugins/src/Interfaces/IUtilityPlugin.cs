@@ -24,5 +24,7 @@ namespace MyPhotoIndex.Interfaces.Plugins
         Image Icon { get; set; }
         event EventHandler<PluginMenuClickEventArgs> MenuItemClick;
         event EventHandler<PluginMenuStateQueryEventArgs> MenuItemQueryState;
+        void InvokeMenuItemClick(PluginMenuClickEventArgs e);
+        void InvokeMenuItemQueryState(PluginMenuStateQueryEventArgs e);
     }
 }

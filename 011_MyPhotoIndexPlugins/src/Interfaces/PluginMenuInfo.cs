@@ -34,6 +34,28 @@ namespace MyPhotoIndex.Interfaces.Plugins
             get { return m_icon; }
             set { m_icon = value; }
         }
+
+        /// <summary>
+        /// Called by the host when the menu item is clicked.
+        /// </summary>
+        public void InvokeMenuItemClick(PluginMenuClickEventArgs e)
+        {
+            if (MenuItemClick != null)
+            {
+                MenuItemClick(this, e);
+            }
+        }
+
+        /// <summary>
+        /// Called by the host before it shows the menu item; the plugin sets e.Enabled.
+        /// </summary>
+        public void InvokeMenuItemQueryState(PluginMenuStateQueryEventArgs e)
+        {
+            if (MenuItemQueryState != null)
+            {
+                MenuItemQueryState(this, e);
+            }
+        }
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
-using System.Data.OleDb;
+extern alias OleDbStandIn;
+using OleDbStandIn::System.Data.OleDb;
 
 namespace MyPhotoIndex.Plugins.DataProviders
 {
@@ -36,7 +37,11 @@ namespace MyPhotoIndex.Plugins.DataProviders
         Width,
         Height,
         ImageTags,
-        Rating
+        Rating,
+        Categories,
+        ParentId,
+        VersionDate,
+        SourceLabel
     }
 
     public interface IImagesDataAccessProvider : IDataAccessProvider

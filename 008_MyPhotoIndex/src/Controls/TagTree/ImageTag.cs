@@ -42,6 +42,7 @@ namespace MyPhotoIndex.Controls.TagTree
 		private string m_keyword;
 		private string m_physicalFolder;
 		private bool m_uniqueName = true;
+		private DateTime m_referenceDate;
 		
 		public ImageTag()
 		{
@@ -103,6 +104,10 @@ namespace MyPhotoIndex.Controls.TagTree
       if (!tagRow.IsNull(2))
       {
         m_offset = Convert.ToInt32(tagRow[2]);
+      }
+      if (!tagRow.IsNull(8))
+      {
+        m_referenceDate = Convert.ToDateTime(tagRow[8]);
       }
 
       // Parent is still null here, so the path is just the name until Parent is assigned.
@@ -193,6 +198,11 @@ namespace MyPhotoIndex.Controls.TagTree
     public string PhysicalFolder {
       get { return m_physicalFolder; }
       set { m_physicalFolder = value; }
+    }
+
+    public DateTime ReferenceDate {
+      get { return m_referenceDate; }
+      set { m_referenceDate = value; }
     }
   }
 }
