@@ -359,7 +359,15 @@ namespace MyPhotoIndex
 
         private void cView3_ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            if (e.ClickedItem == ClearSelectedToolStripButton)
+            if (e.ClickedItem == Print)
+            {
+                PrintSelectedImages();
+            }
+            else if (e.ClickedItem == Mail)
+            {
+                ShareSelectedImages();
+            }
+            else if (e.ClickedItem == ClearSelectedToolStripButton)
             {
                 foreach (int imageId in new List<int>(photoThumbViewer1.SelectedImages))
                 {
@@ -375,6 +383,26 @@ namespace MyPhotoIndex
                 {
                     photoThumbViewer1.SelectImage(imageId, true);
                 }
+            }
+        }
+
+        private void cView2_ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (e.ClickedItem == UnTaggedItemsToolStripButton)
+            {
+                ShowUnTaggedImages();
+            }
+            else if (e.ClickedItem == AddTagCategory)
+            {
+                AddNewTag();
+            }
+            else if (e.ClickedItem == ShowAllImages)
+            {
+                ShowAllImagesInView();
+            }
+            else if (e.ClickedItem == shareToolStripButton)
+            {
+                ShareSelectedImages();
             }
         }
 
@@ -437,139 +465,5 @@ namespace MyPhotoIndex
             Singleton<Storage>.Instance.Dispose();
             base.OnFormClosed(e);
         }
-
-        #region Handlers of the other jobs
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void printToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void copyToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void Edit_Delete_MenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void selectAllToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void fullScreenToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void fromDiskToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void fromCameraToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void mnuLangEnglish_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void mnuLangHebrew_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void applicationSettingsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void GoToHomePageToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void GotoForumsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void onlineHelpToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void rcMenuCopy_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void DeletetoolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void rcmenuRotateRight90_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void rcmenuRotateLeft90_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void EditImageToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void EncryptToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void UnLockToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void rcMenuPrint_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void shareToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void OpenContainingFolderToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void DatesToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void ChangeCommentStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void UpdateThumbnailToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void rating_Stars_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void cView1_ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
-        {
-        }
-
-        private void cView2_ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
-        {
-        }
-
-        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
-        {
-        }
-
-        private void myPhotoIndexImageTagTreeView1_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
-        {
-        }
-        #endregion
     }
 }
