@@ -119,7 +119,7 @@ namespace MyPhotoIndex.Tests
         /// the manager's list, which the other tests count, so the ones it added are taken off
         /// again.
         /// </summary>
-        private static void WithMainWindow(Action<Form> test)
+        internal static void WithMainWindow(Action<Form> test)
         {
             List<IPlugin> plugins = (List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             int pluginsBefore = plugins.Count;
@@ -135,16 +135,18 @@ namespace MyPhotoIndex.Tests
             finally
             {
                 main.Dispose();
+                // The window made itself the alerts' and the plug-ins' windows' owner.
+                ApplicationAlert.DefaultOwner = null;
                 plugins.RemoveRange(pluginsBefore, plugins.Count - pluginsBefore);
             }
         }
 
-        private static object Field(object owner, string name)
+        internal static object Field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        private static List<int> Ids(IImageCollection images)
+        internal static List<int> Ids(IImageCollection images)
         {
             List<int> ids = new List<int>();
             foreach (IImageData image in images)

@@ -4,19 +4,24 @@ using System.Drawing;
 using System.IO;
 using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Interfaces.ImageFormatProviders;
+using MyPhotoIndex.Utilities;
 
 namespace MyPhotoIndex.Plugins.ImageFormatProviders
 {
     /// <summary>
     /// The data a format provider reads from an image file (GetImageMetaData). Catalogue work
     /// (Delete, Update) belongs to the catalogue's own image data and is not supported here.
+    /// The thumbnail is made from the file on first use when none was set (none for a file that
+    /// can't be read).
     /// </summary>
-    class FileImageData : IImageData
+    public class FileImageData : IImageData
     {
         private object m_syncLock = new object();
         private IImageFormatProvider m_formatProvider;
         private List<int> m_tags = new List<int>();
         private List<int> m_categories = new List<int>();
+        private Image m_thumbnail;
+        private bool m_thumbnailUnreadable;
 
         public FileImageData(string fileName, IImageFormatProvider formatProvider)
         {
@@ -41,7 +46,31 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
         public string ImportBatchNumber { get; set; }
         public DateTime DateTaken { get; set; }
         public DateTime DateDigitized { get; set; }
-        public Image Thumbnail { get; set; }
+        public Image Thumbnail
+        {
+            get
+            {
+                lock (m_syncLock)
+                {
+                    if (m_thumbnail == null && m_formatProvider != null && !m_thumbnailUnreadable)
+                    {
+                        try
+                        {
+                            m_thumbnail = m_formatProvider.GetThumbnail(FileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            // A file that can't be read shows no thumbnail; it is not read again.
+                            Logger.Log(ex);
+                            m_thumbnailUnreadable = true;
+                        }
+                    }
+                    return m_thumbnail;
+                }
+            }
+            set { m_thumbnail = value; }
+        }
+
         public int ThumbnailReferences { get; set; }
         public string FileName { get; set; }
 
@@ -172,9 +201,9 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
 
         public void Dispose()
         {
-            if (Thumbnail != null)
+            if (m_thumbnail != null)
             {
-                Thumbnail.Dispose();
+                m_thumbnail.Dispose();
             }
         }
 

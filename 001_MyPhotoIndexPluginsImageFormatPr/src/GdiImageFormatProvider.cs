@@ -186,7 +186,7 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
             return Image.FromStream(new MemoryStream(File.ReadAllBytes(fileName)));
         }
 
-        private static Image ResizeImage(Image image, Size boxSize)
+        internal static Image ResizeImage(Image image, Size boxSize)
         {
             Size size = ImageAlgo.GetImageProportionalSize(image.Size, boxSize);
             Bitmap resized = new Bitmap(Math.Max(size.Width, 1), Math.Max(size.Height, 1));

@@ -24,6 +24,7 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
             Add(new GdiImageFormatProvider("gif", ImageFormat.Gif));
             Add(new GdiImageFormatProvider("tif", ImageFormat.Tiff));
             Add(new GdiImageFormatProvider("tiff", ImageFormat.Tiff));
+            Add(new EncryptedImageFormatProvider());
         }
 
         private void Add(IImageFormatProvider provider)

@@ -74,6 +74,12 @@ namespace MyPhotoIndex
         /// Allow us to stop processing as the view is closing.
         /// </summary>
         private bool m_valid = true;
+
+        /// <summary>
+        /// Held while a picture loads, so that loads started by quick selection changes do not
+        /// dispose each other's pictures.
+        /// </summary>
+        private object m_imageLoadLock = new object();
         #endregion
 
         #region Public properties
@@ -268,7 +274,7 @@ namespace MyPhotoIndex
             {
                 // Loading runs on a pool thread so the window keeps responding. ImageChanged is
                 // then brought back to the UI thread through Invoke.
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ImageChangedAsync));
+                ThreadPool.QueueUserWorkItem(new WaitCallback(ImageChangedAsyncLocked));
             }
             else if (m_slideShowActive)
             {
@@ -276,6 +282,14 @@ namespace MyPhotoIndex
                 // re-enable the timer. Re-enabling it here keeps the slide show moving past that
                 // picture.
                 timer1.Enabled = true;
+            }
+        }
+
+        private void ImageChangedAsyncLocked(object state)
+        {
+            lock (m_imageLoadLock)
+            {
+                ImageChangedAsync(state);
             }
         }
 
@@ -350,7 +364,7 @@ namespace MyPhotoIndex
                 }
                 else
                 {
-                    if (m_image.Height < pictureBox1.Width && m_image.Width < pictureBox1.Height)
+                    if (m_image.Width < pictureBox1.Width && m_image.Height < pictureBox1.Height)
                     {
                         useActualSize = true;
                     }
@@ -442,6 +456,7 @@ namespace MyPhotoIndex
             pictureBox1.Dock = DockStyle.Fill;
             FitScreen();
 
+            timer1.Stop();
             m_slideShowActive = false;
         }
 

@@ -231,7 +231,12 @@ namespace MyPhotoIndex
         {
             ApplicationAlert.DefaultOwner = this;
             RestoreLayout();
+            InitFilters();
+            InitTagsAndCategories();
+            InitBackgroundProcesses();
+            InitImageOperations();
             LoadPlugins();
+            LoadPluginsMenu();
             LoadImages();
 
             photoThumbViewer1.SelectionChangedEvent += new EventHandler<SelectedImageInfo>(photoThumbViewer1_SelectionChangedEvent);

@@ -14,6 +14,11 @@ namespace MyPhotoIndex
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(MyPhotoIndex.Settings.ApplicationSettings.Default.Language);
+            // Mono ties the WinForms synchronization context to the first thread that makes one;
+            // made here, before OpenIndex's progress window thread, BackgroundWorker completions
+            // come back to this thread.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             MyPhotoIndex.Main.OpenIndex();
             Application.Run(new Main());
         }

@@ -16,6 +16,14 @@ namespace MyPhotoIndex
 
         public event EventHandler<EventArgs> ImageCollectionLoadedEvent;
 
+        /// <summary>
+        /// Images of no other collection, such as the tags of the tags palette.
+        /// </summary>
+        public SelectedImagesCollection(IEnumerable<IImageData> images)
+        {
+            m_images.AddRange(images);
+        }
+
         public SelectedImagesCollection(IImageCollection source, IEnumerable<int> imageIds)
         {
             m_source = source;

@@ -308,6 +308,27 @@ namespace MyPhotoIndex.Controls
         }
 
         /// <summary>
+        /// A tag is dragged as its node, to be dropped on another tag.
+        /// </summary>
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            base.OnItemDrag(e);
+            DoDragDrop(e.Item, DragDropEffects.Move);
+        }
+
+        /// <summary>
+        /// A double click opens or closes the node, as the expand mark does.
+        /// </summary>
+        protected override void OnNodeMouseDoubleClick(TreeNodeMouseClickEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left && e.Node.Nodes.Count > 0)
+            {
+                e.Node.Toggle();
+            }
+            base.OnNodeMouseDoubleClick(e);
+        }
+
+        /// <summary>
         /// In Drop display the node under a drag is marked as the drop target.
         /// </summary>
         protected override void OnDragOver(DragEventArgs drgevent)

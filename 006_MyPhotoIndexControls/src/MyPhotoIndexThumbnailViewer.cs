@@ -53,6 +53,12 @@ namespace MyPhotoIndex.Controls
 
         public event EventHandler<SelectedImageInfo> SelectionChangedEvent;
 
+        /// <summary>
+        /// Raised when a thumbnail is pressed, once the selection is updated; ThumbnailIcon names
+        /// the icon under the mouse.
+        /// </summary>
+        public event EventHandler<ThumbnailMouseEventArgs> ThumbnailMouseDownEvent;
+
         public MyPhotoIndexThumbnailViewer()
         {
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.ResizeRedraw |
@@ -658,6 +664,12 @@ namespace MyPhotoIndex.Controls
 
             Size dragSize = SystemInformation.DragSize;
             m_dragStartRectangle = new Rectangle(new Point(e.X - dragSize.Width / 2, e.Y - dragSize.Height / 2), dragSize);
+
+            if (ThumbnailMouseDownEvent != null)
+            {
+                ThumbnailMouseDownEvent(this, new ThumbnailMouseEventArgs(id, e.Button, modifiers, e.X, e.Y,
+                    thumbnail.GetThumbnailIconFromMousePos(e.Location), thumbnail.FrameDrawingRect));
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)

@@ -9,6 +9,8 @@ namespace MyPhotoIndex.Utilities
     public static class ApplicationFolders
     {
         private const string APPLICATIONFOLDERNAME = "MyPhotoIndex";
+        private static bool ms_useCentralStorage;
+        private static string ms_centralStorageLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), APPLICATIONFOLDERNAME);
 
         /// <summary>
         /// The user's folder for the program's settings files; made on first use.
@@ -29,6 +31,25 @@ namespace MyPhotoIndex.Utilities
         public static string CachePath
         {
             get { return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), APPLICATIONFOLDERNAME), "Cache"); }
+        }
+
+        /// <summary>
+        /// When set, imported files are copied into CentralStorageLocation and catalogued there.
+        /// </summary>
+        public static bool UseCentralStorage
+        {
+            get { return ms_useCentralStorage; }
+            set { ms_useCentralStorage = value; }
+        }
+
+        /// <summary>
+        /// The folder imported images are kept in: the central storage, and the folder images
+        /// transferred from a camera go to. MyPhotoIndex in the user's pictures folder.
+        /// </summary>
+        public static string CentralStorageLocation
+        {
+            get { return ms_centralStorageLocation; }
+            set { ms_centralStorageLocation = value; }
         }
     }
 }

@@ -27,6 +27,14 @@ namespace MyPhotoIndex.Utilities
         }
 
         /// <summary>
+        /// An image at least as wide as it is high.
+        /// </summary>
+        public static bool IsLandscapeImage(Size imageSize)
+        {
+            return imageSize.Width >= imageSize.Height;
+        }
+
+        /// <summary>
         /// Draws the image turning from fromAngle to toAngle while its rectangle moves from one
         /// rectangle to the other, clearing each frame with backColor.
         /// </summary>

@@ -26,6 +26,8 @@ namespace MyPhotoIndex.Settings
         private int m_mainSplitterDistance = 260;
         private int m_selectedImagesSplitterDistance = 420;
         private List<SavedQuery> m_savedQueries = new List<SavedQuery>();
+        private KeyboardMappings m_keyboardMappings = new KeyboardMappings();
+        private string m_language = string.Empty;
 
         /// <summary>
         /// The settings read from the file, or the defaults when there is none.
@@ -155,12 +157,30 @@ namespace MyPhotoIndex.Settings
         }
    
         /// <summary>
+        /// Culture name of the language the program shows (en, he); empty for the neutral resources
+        /// </summary>
+        public string Language
+        {
+            get { return m_language; }
+            set { m_language = value; }
+        }
+
+        /// <summary>
         /// The saved queries of catalogues older than version 4, which kept them here
         /// </summary>
         public List<SavedQuery> SavedQueries
         {
             get { return m_savedQueries; }
             set { m_savedQueries = value; }
+        }
+
+        /// <summary>
+        /// The keyboard shortcuts of the main window
+        /// </summary>
+        public KeyboardMappings KeyboardMappings
+        {
+            get { return m_keyboardMappings; }
+            set { m_keyboardMappings = value; }
         }
     }
 }

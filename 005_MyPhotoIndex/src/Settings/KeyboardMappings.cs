@@ -18,12 +18,24 @@ namespace MyPhotoIndex.Settings
         /// <summary>
         /// List of keyboard mappings
         /// </summary>
+        [XmlIgnore]
         public List<KeyboardMapping> Mappings
         {
             set { m_mappings = value; }
             get { return m_mappings; }
         }
         private List<KeyboardMapping> m_mappings = new List<KeyboardMapping>();
+
+        /// <summary>
+        /// The mappings as the settings file keeps them. The serializer sets an array whole, so a
+        /// stored list replaces the default one instead of being added after it.
+        /// </summary>
+        [XmlArray("Mappings")]
+        public KeyboardMapping[] StoredMappings
+        {
+            set { m_mappings = new List<KeyboardMapping>(value); }
+            get { return m_mappings.ToArray(); }
+        }
 
         private Dictionary<string, KeyboardShortcutOperationDelegate> m_delegates = new Dictionary<string, KeyboardShortcutOperationDelegate>();
 
@@ -80,6 +92,14 @@ namespace MyPhotoIndex.Settings
             // Dictionary.Add throws ArgumentException if the same operation id is registered
             // twice.
             m_delegates.Add(operationId, functionDelegate);
+        }
+
+        /// <summary>
+        /// Takes back the delegate registered for the operation, as its window goes
+        /// </summary>
+        internal void UnregisterKeyBoardEvent(string operationId)
+        {
+            m_delegates.Remove(operationId);
         }
     }
 }

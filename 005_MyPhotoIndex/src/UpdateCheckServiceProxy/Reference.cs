@@ -220,8 +220,6 @@ namespace MyPhotoIndex.UpdateCheckServiceProxy {
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.1433")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     public delegate void ChaeckForUpdatesCompletedEventHandler(object sender, ChaeckForUpdatesCompletedEventArgs e);
     
     /// <remarks/>

@@ -94,6 +94,8 @@ namespace MyPhotoIndex.ImageBank
             m_versionParentId = ReadInt(reader, ImageDataSourceColumnId.ParentId);
             m_versionDate = ReadDate(reader, ImageDataSourceColumnId.VersionDate);
             m_sourceLabel = ReadString(reader, ImageDataSourceColumnId.SourceLabel);
+            // Linked until the file scan finds the file absent.
+            m_linkStatus = ImageLinkStatus.Online;
 
             string tags = ReadString(reader, ImageDataSourceColumnId.ImageTags);
             if (!string.IsNullOrEmpty(tags))

@@ -15,8 +15,8 @@ namespace MyPhotoIndex.ImageBank
     /// <summary>
     /// The catalogue's images in memory (Singleton&lt;Storage&gt;). UnFiltered holds every image by
     /// Id; the collection itself (Count, enumeration) is the images the last Filter let through,
-    /// newest first. Thumbnails live in the image cache, one file per index under
-    /// ApplicationFolders.CachePath named by the index id.
+    /// newest first unless Sort orders them otherwise. Thumbnails live in the image cache, one
+    /// file per index under ApplicationFolders.CachePath named by the index id.
     /// </summary>
     public class Storage : IImageCollection
     {
@@ -29,6 +29,7 @@ namespace MyPhotoIndex.ImageBank
         private object m_imageCacheLock = new object();
         private ImageChangeNotificationHandler m_imageChangeNotificationHandler;
         private bool m_shuttingDown;
+        private Comparison<IImageData> m_sortComparison;
 
         #endregion
 
@@ -102,6 +103,10 @@ namespace MyPhotoIndex.ImageBank
                 {
                     m_unFiltered.Add(imageData.Id, imageData);
                 }
+                if (m_sortComparison != null)
+                {
+                    images.Sort(m_sortComparison);
+                }
                 m_images = images;
                 m_filtered = images;
             }
@@ -153,6 +158,25 @@ namespace MyPhotoIndex.ImageBank
                     }
                 }
                 m_filtered = filtered;
+            }
+
+            InvokeImageCollectionLoadedEvent();
+        }
+
+        /// <summary>
+        /// Puts the images in the order of the comparison, now and after each LoadImageList, then
+        /// raises ImageCollectionLoadedEvent.
+        /// </summary>
+        public void Sort(Comparison<IImageData> comparison)
+        {
+            lock (m_unFiltered)
+            {
+                m_sortComparison = comparison;
+                m_images.Sort(comparison);
+                if (m_filtered != m_images)
+                {
+                    m_filtered.Sort(comparison);
+                }
             }
 
             InvokeImageCollectionLoadedEvent();

@@ -13,7 +13,6 @@ namespace MyPhotoIndex.Wizards.Import
     using MyPhotoIndex.ImageBank.Query;
     using MyPhotoIndex.Controls;
 
-    using MyPhotoIndex.Exif;
     using MyPhotoIndex.ImageBank;
     using MyPhotoIndex.Interfaces;
     using MyPhotoIndex.Interfaces.Tagging;
@@ -379,7 +378,7 @@ namespace MyPhotoIndex.Wizards.Import
                 MyPhotoIndex.Resources.Resources.FileImportWizard_ImportingMessage, args.CurrentFile);
             importedFileNameLabel.Refresh();
 
-            importProgressLabel.Text = string.Format("{0}/{1}", e.FileOffset, m_imageCollection.Count);
+            importProgressLabel.Text = string.Format("{0}/{1}", e.FileOffset, m_allFiles.Count);
 
             // The previous preview bitmap is disposed before the next one replaces it, so earlier
             // previews do not stay in memory.

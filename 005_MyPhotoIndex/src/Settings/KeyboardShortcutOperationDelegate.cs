@@ -1,0 +1,7 @@
+namespace MyPhotoIndex.Settings
+{
+    /// <summary>
+    /// An operation a keyboard shortcut runs.
+    /// </summary>
+    public delegate void KeyboardShortcutOperationDelegate();
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using MyPhotoIndex.Interfaces.Tagging;
+
+namespace MyPhotoIndex.Importer
+{
+    /// <summary>
+    /// Raised for each file an import adds; the tags put in ImageTags are given to its image.
+    /// </summary>
+    public class SetImageTagsEventArgs : EventArgs
+    {
+        private string m_fileName;
+        private List<IImageTag> m_imageTags = new List<IImageTag>();
+
+        public SetImageTagsEventArgs(string fileName)
+        {
+            m_fileName = fileName;
+        }
+
+        public string FileName
+        {
+            get { return m_fileName; }
+        }
+
+        public List<IImageTag> ImageTags
+        {
+            get { return m_imageTags; }
+        }
+    }
+}

@@ -1,0 +1,67 @@
+#!/usr/bin/env python3
+# Stand-in for the update service (http://update.photoupdates.example/Updateservice.asmx, SOAP
+# 1.1, operation ChaeckForUpdates), as 005's VersionChecker calls it through
+# UpdateCheckServiceProxy.UpdateService. It runs as the program's web proxy on 127.0.0.1
+# (http_proxy=http://127.0.0.1:PORT), so the program keeps the service's URL. It answers from a
+# version list, read again at each call: one line per release, "PRODUCTID VERSION DOWNLOADURL",
+# with "beta" at the end for a beta. A product whose highest listed version is above the one the
+# program sends gets UpdateAvailable true with that release; otherwise false.
+import argparse, html
+import xml.etree.ElementTree as ET
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import urlsplit
+
+SOAP = 'http://schemas.xmlsoap.org/soap/envelope/'
+NS = 'http://photoupdates.example/updates/'
+
+
+def version_key(version):
+    return [int(part) if part.isdigit() else 0 for part in version.split('.')]
+
+
+def releases():
+    with open(args.versions) as f:
+        for line in f:
+            parts = line.split()
+            if len(parts) >= 3:
+                yield parts[0], parts[1], parts[2], parts[3:] == ['beta']
+
+
+def update_info(product, version):
+    found = [r for r in releases() if r[0] == product]
+    newest = max(found, key=lambda r: version_key(r[1]), default=None)
+    if newest is None or version_key(newest[1]) <= version_key(version):
+        values = [('UpdateAvailable', 'false'), ('VersionIsBeta', 'false')]
+    else:
+        values = [('UpdateAvailable', 'true'), ('VersionIsBeta', 'true' if newest[3] else 'false'),
+                  ('NewVersion', newest[1]), ('DownloadUrl', newest[2])]
+    return '<UpdateInfo>%s</UpdateInfo>' % ''.join('<%s>%s</%s>' % (k, html.escape(v), k) for k, v in values)
+
+
+class Handler(BaseHTTPRequestHandler):
+    def do_POST(self):
+        body = self.rfile.read(int(self.headers.get('Content-Length', 0)))
+        if not urlsplit(self.path).path.lower().endswith('/updateservice.asmx'):
+            return self.send_error(404)
+        try:
+            request = ET.fromstring(body).find('{%s}Body/{%s}ChaeckForUpdates' % (SOAP, NS))
+            infos = [update_info(p.findtext('{%s}ProductId' % NS, ''), p.findtext('{%s}Version' % NS, ''))
+                     for p in request.find('{%s}productsVersionInfo' % NS)]
+        except (ET.ParseError, AttributeError, TypeError) as e:
+            return self.reply(500, '<soap:Fault><faultcode>soap:Client</faultcode><faultstring>%s</faultstring></soap:Fault>' % html.escape(str(e)))
+        self.reply(200, '<ChaeckForUpdatesResponse xmlns="%s"><ChaeckForUpdatesResult>%s</ChaeckForUpdatesResult></ChaeckForUpdatesResponse>' % (NS, ''.join(infos)))
+
+    def reply(self, status, body):
+        data = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s"><soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP, body)).encode('utf-8')
+        self.send_response(status)
+        self.send_header('Content-Type', 'text/xml; charset=utf-8')
+        self.send_header('Content-Length', str(len(data)))
+        self.end_headers()
+        self.wfile.write(data)
+
+
+parser = argparse.ArgumentParser(description='Update service stand-in; set http_proxy=http://127.0.0.1:PORT for the program.')
+parser.add_argument('--port', type=int, default=8087)
+parser.add_argument('--versions', required=True, help='file of releases: PRODUCTID VERSION DOWNLOADURL [beta]')
+args = parser.parse_args()
+ThreadingHTTPServer(('127.0.0.1', args.port), Handler).serve_forever()

@@ -1,0 +1,239 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MyPhotoIndex.Controls;
+using MyPhotoIndex.DataAccess;
+using MyPhotoIndex.ImageBank;
+using MyPhotoIndex.Interfaces;
+using MyPhotoIndex.Interfaces.Imaging;
+using MyPhotoIndex.Interfaces.Plugins;
+using MyPhotoIndex.Interfaces.Tagging;
+using MyPhotoIndex.Plugins;
+using Xunit;
+
+namespace MyPhotoIndex.Tests
+{
+    /// <summary>
+    /// The tag tree, tags and categories of the main window, on a catalogue of three pictures.
+    /// </summary>
+    public class TagsTests : IDisposable
+    {
+        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
+        private static readonly Type ms_settingsType = ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings");
+        private readonly string m_folder = Path.Combine(Path.GetTempPath(), "tags-" + Guid.NewGuid().ToString("N"));
+        private readonly List<int> m_ids = new List<int>();
+
+        public TagsTests()
+        {
+            Directory.CreateDirectory(m_folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
+            string dbPath = Path.Combine(m_folder, "index.mdb");
+            DataAccessProvider.CreateIndexDb(dbPath);
+            DataAccessProvider.Instance.Connect(dbPath);
+            MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
+            foreach (string name in new[] { "a", "b", "c" })
+            {
+                string path = Path.Combine(m_folder, name + ".jpg");
+                using (Bitmap bitmap = new Bitmap(64, 48))
+                {
+                    bitmap.Save(path, ImageFormat.Jpeg);
+                }
+                DataRow row = images.NewRow();
+                row["FullPath"] = path;
+                row["LastUpdated"] = File.GetLastWriteTime(path);
+                images.Rows.Add(row);
+            }
+            DataAccessProvider.Instance.UpdateDataTable(images, false, true);
+            foreach (DataRow row in images.Rows)
+            {
+                m_ids.Add((int)row["Id"]);
+            }
+
+            // Settings of this test's own, read again from its folder.
+            ms_settingsType.GetField("ms_default", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Settings().GetType().GetProperty("IndexDb").SetValue(Settings(), dbPath, null);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_folder, true);
+        }
+
+        [Fact]
+        public void ATagIsMadeRenamedAndRemovedWithTheTagsUnderIt()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                IImageTag places = (IImageTag)Call(main, "CreateTag", null, "Places");
+                IImageTag beach = (IImageTag)Call(main, "CreateTag", places, "Beach");
+                Call(main, "SetTagName", beach, "Shore");
+                Assert.Equal(new[] { "Places", "Places\\Shore" }, TreeNodes(main).Select(node => ((IImageTag)node.Tag).Path));
+                Assert.Equal("Shore", StoredTags().GetTag(beach.Id).Name);
+                Singleton<Storage>.Instance[m_ids[0]].AddTags(new[] { beach.Id });
+
+                Call(main, "DeleteTag", places);
+                Assert.Empty(TreeNodes(main));
+                Assert.Empty(StoredTags().Tags);
+                Assert.Empty(Singleton<Storage>.Instance[m_ids[0]].Tags);
+            });
+        }
+
+        [Fact]
+        public void TheCheckedTagsGoToTheSelectedImagesByMenuAndByCtrlF2AndTheTagShowsThem()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                IImageTag tag = (IImageTag)Call(main, "CreateTag", null, "Family");
+                Call(main, "CreateTag", null, "Work");
+                TreeNode node = TreeNodes(main).First(n => n.Text == "Family");
+                node.Checked = true;
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+
+                grid.SelectImage(m_ids[0], true);
+                ((ToolStripItem)Field(main, "assignToSelectedImagesToolStripMenuItem")).PerformClick();
+                grid.SelectImage(m_ids[0], false);
+                grid.SelectImage(m_ids[2], true);
+                Message message = new Message();
+                object[] args = new object[] { message, Keys.Control | Keys.F2 };
+                Assert.True((bool)main.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, args));
+
+                node.Checked = false;
+                Call(main, "myPhotoIndexImageTagTreeView1_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                Assert.Equal(new[] { m_ids[0], m_ids[2] }, Ids(grid.ImageList).OrderBy(id => id));
+                Singleton<Storage>.Instance.LoadImageList();
+                Assert.Equal(new[] { tag.Id }, Singleton<Storage>.Instance[m_ids[2]].Tags);
+            });
+        }
+
+        [Fact]
+        public void UntaggedImagesAreTheOnesWithoutTags()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                IImageTag tag = (IImageTag)Call(main, "CreateTag", null, "Family");
+                Singleton<Storage>.Instance[m_ids[1]].AddTags(new[] { tag.Id });
+                Call(main, "ShowUnTaggedImages");
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                Assert.Equal(new[] { m_ids[0], m_ids[2] }, Ids(grid.ImageList).OrderBy(id => id));
+            });
+        }
+
+        [Fact]
+        public void ACategoryOfAnImageAndANewCategoryNameAreKept()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                grid.SelectImage(m_ids[1], true);
+                Call(main, "BuildCategoriesMenu");
+                ContextMenuStrip menu = (ContextMenuStrip)Field(main, "categoriesContextMenuStrip");
+                Assert.Equal("Red", menu.Items[0].Text);
+                menu.Items[2].PerformClick();
+                Singleton<Storage>.Instance.LoadImageList();
+                Assert.Equal(new[] { 2 }, Singleton<Storage>.Instance[m_ids[1]].Categories);
+
+                Form form = (Form)Activator.CreateInstance(ms_program.GetType("MyPhotoIndex.EditImageCategoriesForm"), Field(main, "m_categoryColorsImageList"), Singleton<ImageCategoryCollection>.Instance);
+                form.Show();
+                ListView list = (ListView)Field(form, "categoriesListView");
+                Call(form, "categoriesListView_AfterLabelEdit", list, new LabelEditEventArgs(2, " Holidays "));
+                form.Dispose();
+                ImageCategoryCollection stored = new ImageCategoryCollection();
+                stored.Load(DataAccessProvider.Instance);
+                Assert.Equal("Holidays", stored.ElementAt(2).Description);
+            });
+        }
+
+        [Fact]
+        public void KeyboardMappingsAreReadBackAsSaved()
+        {
+            object mappings = Settings().GetType().GetProperty("KeyboardMappings").GetValue(Settings(), null);
+            System.Collections.IList list = (System.Collections.IList)mappings.GetType().GetProperty("Mappings").GetValue(mappings, null);
+            list[0].GetType().GetProperty("Shortcut").SetValue(list[0], (int)(Keys.Control | Keys.F3), null);
+            Settings().GetType().GetMethod("Save").Invoke(Settings(), null);
+
+            ms_settingsType.GetField("ms_default", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            mappings = Settings().GetType().GetProperty("KeyboardMappings").GetValue(Settings(), null);
+            list = (System.Collections.IList)mappings.GetType().GetProperty("Mappings").GetValue(mappings, null);
+            Assert.Equal(1, list.Count);
+            Assert.Equal((int)(Keys.Control | Keys.F3), list[0].GetType().GetProperty("Shortcut").GetValue(list[0], null));
+        }
+
+        private static object Settings()
+        {
+            return ms_settingsType.GetProperty("Default").GetValue(null, null);
+        }
+
+        /// <summary>
+        /// Starts the program as MainFormTests does, and takes the plug-ins it loaded off again.
+        /// </summary>
+        private static void WithMainWindow(Action<Form> test)
+        {
+            List<IPlugin> plugins = (List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            int pluginsBefore = plugins.Count;
+            Type mainType = ms_program.GetType("MyPhotoIndex.Main");
+            mainType.GetMethod("OpenIndex", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            Form main = (Form)Activator.CreateInstance(mainType);
+            try
+            {
+                main.Show();
+                Application.DoEvents();
+                test(main);
+            }
+            finally
+            {
+                main.Dispose();
+                ApplicationAlert.DefaultOwner = null;
+                plugins.RemoveRange(pluginsBefore, plugins.Count - pluginsBefore);
+            }
+        }
+
+        private static ImageTagCollection StoredTags()
+        {
+            ImageTagCollection tags = new ImageTagCollection();
+            tags.Load(DataAccessProvider.Instance);
+            return tags;
+        }
+
+        private static List<TreeNode> TreeNodes(Form main)
+        {
+            List<TreeNode> nodes = new List<TreeNode>();
+            Stack<TreeNodeCollection> pending = new Stack<TreeNodeCollection>();
+            pending.Push(((MyPhotoIndex.Controls.TreeView)Field(main, "myPhotoIndexImageTagTreeView1")).Nodes);
+            while (pending.Count > 0)
+            {
+                foreach (TreeNode node in pending.Pop())
+                {
+                    nodes.Add(node);
+                    pending.Push(node.Nodes);
+                }
+            }
+            return nodes;
+        }
+
+        private static object Call(object owner, string name, params object[] args)
+        {
+            return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+        }
+
+        private static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static List<int> Ids(IImageCollection images)
+        {
+            List<int> ids = new List<int>();
+            foreach (IImageData image in images)
+            {
+                ids.Add(image.Id);
+            }
+            return ids;
+        }
+    }
+}
