@@ -1,20 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
 using MyPhotoIndex.DataAccess;
 using MyPhotoIndex.ImageBank;
 using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.Imaging;
-using MyPhotoIndex.Interfaces.Plugins;
-using MyPhotoIndex.Plugins;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -27,18 +23,12 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class FiltersTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "filters-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<int, string> m_names = new Dictionary<int, string>();
-        private object m_settings;
 
         public FiltersTests()
         {
+            NewCatalogue(m_folder);
             Directory.CreateDirectory(Path.Combine(m_folder, "trip"));
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
-            string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
             Singleton<ImageTagCollection>.Instance.Load(DataAccessProvider.Instance);
             int beach = Singleton<ImageTagCollection>.Instance.Create(null, "Beach").Id;
 
@@ -47,31 +37,16 @@ namespace MyPhotoIndex.Tests
             AddImage(images, "apple.jpg", -3, 2, 0, null, null);
             AddImage(images, "cliff.jpg", -60, 0, 1 << 0, null, beach.ToString());
             DataAccessProvider.Instance.UpdateDataTable(images, false, true);
-            foreach (DataRow row in images.Rows)
-            {
-                m_names.Add((int)row["Id"], Path.GetFileNameWithoutExtension((string)row["FullPath"]));
-            }
-
-            m_settings = ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings").GetProperty("Default").GetValue(null, null);
-            m_settings.GetType().GetProperty("IndexDb").SetValue(m_settings, dbPath, null);
         }
 
         private void AddImage(DataTable images, string name, int daysAgo, int rating, int categories, string comment, string tags)
         {
-            string path = Path.Combine(m_folder, name);
-            using (Bitmap bitmap = new Bitmap(64, 48))
-            {
-                bitmap.Save(path, ImageFormat.Jpeg);
-            }
-            DataRow row = images.NewRow();
-            row["FullPath"] = path;
+            DataRow row = AddPicture(images, Path.Combine(m_folder, name));
             row["DateTaken"] = DateTime.Now.AddDays(daysAgo);
             row["Rating"] = rating;
             row["Categories"] = categories;
             row["ImageDescription"] = comment;
             row["ImageTags"] = tags;
-            row["LastUpdated"] = File.GetLastWriteTime(path);
-            images.Rows.Add(row);
         }
 
         public void Dispose()
@@ -182,25 +157,12 @@ namespace MyPhotoIndex.Tests
 
                 // The file dialog is answered as soon as it shows.
                 FileDialog dialog = (FileDialog)Field(main, "openFileDialog1");
-                Timer timer = new Timer();
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    Form form = (Form)typeof(FileDialog).GetField("form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                    if (form != null && form.Visible)
-                    {
-                        timer.Stop();
-                        ((Control)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Text = secondDb;
-                        ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).PerformClick();
-                    }
-                };
-                timer.Start();
+                Answer(delegate(Form form) { ((Control)Field(dialog, "fileNameComboBox")).Text = secondDb; });
                 ((ToolStripItem)Field(main, "toolStripMenuItem1")).PerformClick();
-                timer.Dispose();
 
                 Assert.Equal(new[] { "dune" }, Shown(main));
                 Assert.EndsWith(" 1", ((ToolStripItem)Field(main, "ImageCountLabel")).Text);
-                Assert.Equal(secondDb, m_settings.GetType().GetProperty("IndexDb").GetValue(m_settings, null));
+                Assert.Equal(secondDb, Settings.GetType().GetProperty("IndexDb").GetValue(Settings, null));
                 Assert.Equal(Path.Combine(m_folder, "second"), Assert.Single(folders.Nodes.Cast<TreeNode>()).Text);
             });
         }
@@ -222,48 +184,6 @@ namespace MyPhotoIndex.Tests
                 names.Add(Path.GetFileNameWithoutExtension(image.FileName));
             }
             return names;
-        }
-
-        /// <summary>
-        /// Starts the program as MainFormTests does and closes it after the test, taking off the
-        /// plug-ins the start added to the manager's list.
-        /// </summary>
-        private static void WithMainWindow(Action<Form> test)
-        {
-            List<IPlugin> plugins = (List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            int pluginsBefore = plugins.Count;
-            Type mainType = ms_program.GetType("MyPhotoIndex.Main");
-            mainType.GetMethod("OpenIndex", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Form main = (Form)Activator.CreateInstance(mainType);
-            try
-            {
-                main.Show();
-                Application.DoEvents();
-                test(main);
-            }
-            finally
-            {
-                main.Dispose();
-                plugins.RemoveRange(pluginsBefore, plugins.Count - pluginsBefore);
-            }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        /// <summary>
-        /// Presses and releases the mouse over a tool strip item, as a user's click does.
-        /// </summary>
-        private static void Click(ToolStripItem item)
-        {
-            Point center = new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2);
-            MouseEventArgs args = new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0);
-            foreach (string handler in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
-            {
-                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item.Owner, new object[] { args });
-            }
         }
     }
 }

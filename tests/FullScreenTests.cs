@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
@@ -14,8 +13,8 @@ using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Interfaces.Plugins;
 using MyPhotoIndex.Plugins;
-using MyPhotoIndex.Utilities;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -25,15 +24,13 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class FullScreenTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "fullscreen-" + Guid.NewGuid().ToString("N"));
 
         public void Dispose()
         {
             if (Directory.Exists(m_folder))
             {
-                Singleton<Storage>.Instance.Dispose();
-                File.Delete(Path.ChangeExtension(Path.Combine(ApplicationFolders.CachePath, DataAccessProvider.Instance.GetDbIndexId()), "icf"));
+                CloseImageBank();
                 Directory.Delete(m_folder, true);
             }
         }
@@ -64,8 +61,8 @@ namespace MyPhotoIndex.Tests
             WithFullScreen(delegate(Form form, Form toolstrip)
             {
                 WaitFor(delegate { return ShownSize(form) == images[0].ImageSize; });
-                ms_program.GetType("MyPhotoIndex.FullScreenForm").GetMethod("StartSlideShow").Invoke(form, new object[] { 1 });
-                ms_program.GetType("MyPhotoIndex.FullScreenForm").GetMethod("StopSlideShow").Invoke(form, null);
+                Program.GetType("MyPhotoIndex.FullScreenForm").GetMethod("StartSlideShow").Invoke(form, new object[] { 1 });
+                Program.GetType("MyPhotoIndex.FullScreenForm").GetMethod("StopSlideShow").Invoke(form, null);
                 DateTime until = DateTime.Now.AddSeconds(1.5);
                 WaitFor(delegate { return DateTime.Now > until; });
                 Assert.Equal(new[] { images[0].Id }, Viewer(form).SelectedImages);
@@ -149,7 +146,7 @@ namespace MyPhotoIndex.Tests
 
         private static void WithFullScreen(Action<Form, Form> test)
         {
-            Form form = (Form)Activator.CreateInstance(ms_program.GetType("MyPhotoIndex.FullScreenForm"));
+            Form form = (Form)Activator.CreateInstance(Program.GetType("MyPhotoIndex.FullScreenForm"));
             try
             {
                 form.GetType().GetProperty("ImageList").SetValue(form, Singleton<Storage>.Instance, null);
@@ -187,11 +184,6 @@ namespace MyPhotoIndex.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Threading;
 using MyPhotoIndex.DataAccess;
@@ -12,8 +10,8 @@ using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Interfaces.Tagging;
 using MyPhotoIndex.Plugins.DataProviders;
-using MyPhotoIndex.Utilities;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -56,25 +54,15 @@ namespace MyPhotoIndex.Tests
 
         private void AddImage(DataTable images, string name, DateTime dateTaken, string batch, string tags)
         {
-            string path = Path.Combine(m_folder, name + ".jpg");
-            using (Bitmap bitmap = new Bitmap(64, 48))
-            {
-                bitmap.Save(path, ImageFormat.Jpeg);
-            }
-            DataRow row = images.NewRow();
-            row["FullPath"] = path;
+            DataRow row = AddPicture(images, Path.Combine(m_folder, name + ".jpg"));
             row["DateTaken"] = dateTaken;
             row["ImportBatch"] = batch;
             row["ImageTags"] = tags;
-            row["LastUpdated"] = File.GetLastWriteTime(path);
-            images.Rows.Add(row);
         }
 
         public void Dispose()
         {
-            string cachePath = Path.ChangeExtension(Path.Combine(ApplicationFolders.CachePath, DataAccessProvider.Instance.GetDbIndexId()), "icf");
-            Storage.Dispose();
-            File.Delete(cachePath);
+            CloseImageBank();
             Directory.Delete(m_folder, true);
         }
 

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
 using MyPhotoIndex.DataAccess;
@@ -14,6 +12,7 @@ using MyPhotoIndex.Interfaces.ImageFormatProviders;
 using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Plugins.ImageFormatProviders;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -23,7 +22,6 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class ImageOperationsTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "imageoperations-" + Guid.NewGuid().ToString("N"));
         private readonly Dictionary<string, int> m_ids = new Dictionary<string, int>();
 
@@ -34,36 +32,19 @@ namespace MyPhotoIndex.Tests
 
         public ImageOperationsTests()
         {
-            Directory.CreateDirectory(m_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
-            string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
+            NewCatalogue(m_folder);
             MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
             foreach (string name in new[] { "a", "b", "c" })
             {
-                string path = Path.Combine(m_folder, name + ".jpg");
-                using (Bitmap bitmap = new Bitmap(64, 48))
-                {
-                    bitmap.Save(path, ImageFormat.Jpeg);
-                }
-                DataRow row = images.NewRow();
-                row["FullPath"] = path;
+                DataRow row = AddPicture(images, Path.Combine(m_folder, name + ".jpg"));
                 row["Width"] = 64;
                 row["Height"] = 48;
-                row["LastUpdated"] = File.GetLastWriteTime(path);
-                images.Rows.Add(row);
             }
             DataAccessProvider.Instance.UpdateDataTable(images, false, true);
             foreach (DataRow row in images.Rows)
             {
                 m_ids.Add(Path.GetFileNameWithoutExtension((string)row["FullPath"]), (int)row["Id"]);
             }
-
-            // Settings read again from the test's folder, as MainFormTests does.
-            ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings").GetField("ms_default", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            object settings = ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings").GetProperty("Default").GetValue(null, null);
-            settings.GetType().GetProperty("IndexDb").SetValue(settings, dbPath, null);
         }
 
         public void Dispose()
@@ -76,7 +57,7 @@ namespace MyPhotoIndex.Tests
         {
             DateTime taken = new DateTime(2007, 6, 5, 4, 3, 2);
             DateTime digitized = new DateTime(2008, 7, 6, 5, 4, 3);
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
                 Select(main, "a", "b");
                 Item(main, "photo_Rotate_RightMenuItem").PerformClick();
@@ -114,7 +95,7 @@ namespace MyPhotoIndex.Tests
             string b = Path.Combine(m_folder, "b.jpg");
             string c = Path.Combine(m_folder, "c.jpg");
             File.SetAttributes(c, FileAttributes.ReadOnly);
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
                 Select(main, "a");
                 Answer(delegate(Form dialog) { });
@@ -143,7 +124,7 @@ namespace MyPhotoIndex.Tests
             string a = Path.Combine(m_folder, "a.jpg");
             byte[] original = File.ReadAllBytes(a);
             IEncryptedFormatProvider provider = (IEncryptedFormatProvider)ImageFormatProviders.Default["enc"];
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
                 IImageData imageData = Storage[m_ids["a"]];
                 Select(main, "a");
@@ -179,7 +160,7 @@ namespace MyPhotoIndex.Tests
 
         private void Select(Form main, params string[] names)
         {
-            MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)main.GetType().GetField("photoThumbViewer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
             foreach (int imageId in new List<int>(grid.SelectedImages))
             {
                 grid.SelectImage(imageId, false);
@@ -192,34 +173,7 @@ namespace MyPhotoIndex.Tests
 
         private static ToolStripItem Item(Form main, string name)
         {
-            return (ToolStripItem)main.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
-        }
-
-        /// <summary>
-        /// Once the next dialog shows, fills it in and presses its OK button (a message box is
-        /// closed by the answer itself).
-        /// </summary>
-        private static void Answer(Action<Form> answer)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form.Modal && form.Visible)
-                    {
-                        timer.Dispose();
-                        answer(form);
-                        if (form.AcceptButton != null)
-                        {
-                            form.AcceptButton.PerformClick();
-                        }
-                        return;
-                    }
-                }
-            };
-            timer.Start();
+            return (ToolStripItem)Field(main, name);
         }
 
         private static List<T> Find<T>(Control parent) where T : Control

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CameraStandIn;
@@ -14,8 +13,8 @@ using MyPhotoIndex.ImageBank;
 using MyPhotoIndex.Importer;
 using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.Imaging;
-using MyPhotoIndex.Utilities;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -24,25 +23,18 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class ImportTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
 
         public ImportTests()
         {
-            Directory.CreateDirectory(m_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
-            string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
+            NewCatalogue(m_folder);
             Singleton<ImageTagCollection>.Instance.Load(DataAccessProvider.Instance);
             Singleton<Storage>.Instance.LoadImageList();
         }
 
         public void Dispose()
         {
-            string cachePath = Path.ChangeExtension(Path.Combine(ApplicationFolders.CachePath, DataAccessProvider.Instance.GetDbIndexId()), "icf");
-            Singleton<Storage>.Instance.Dispose();
-            File.Delete(cachePath);
+            CloseImageBank();
             Directory.Delete(m_folder, true);
         }
 
@@ -71,7 +63,7 @@ namespace MyPhotoIndex.Tests
             string photos = Path.Combine(m_folder, "photos");
             Directory.CreateDirectory(Path.Combine(photos, "sub"));
             ImageFormatTests exifPhoto = new ImageFormatTests();
-            File.Copy((string)MainFormTests.Field(exifPhoto, "m_fileName"), Path.Combine(photos, "exif.jpg"));
+            File.Copy((string)Field(exifPhoto, "m_fileName"), Path.Combine(photos, "exif.jpg"));
             exifPhoto.Dispose();
             using (FileStream file = new FileStream(Path.Combine(photos, "exif.jpg"), FileMode.Append))
             {
@@ -83,7 +75,7 @@ namespace MyPhotoIndex.Tests
             File.WriteAllBytes(Path.Combine(photos, "notes.txt"), new byte[40 * 1024]);
             File.WriteAllBytes(Path.Combine(photos, "broken.jpg"), new byte[40 * 1024]);
 
-            Type wizardType = ms_program.GetType("MyPhotoIndex.Wizards.Import.ImageFilesImportWizard");
+            Type wizardType = Program.GetType("MyPhotoIndex.Wizards.Import.ImageFilesImportWizard");
             SynchronizationContext context = SynchronizationContext.Current;
             using (Form wizard = (Form)Activator.CreateInstance(wizardType))
             {
@@ -181,19 +173,6 @@ namespace MyPhotoIndex.Tests
             }
             names.Sort(StringComparer.Ordinal);
             return names.ToArray();
-        }
-
-        private static object Field(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (field != null)
-                {
-                    return field.GetValue(owner);
-                }
-            }
-            return null;
         }
     }
 }

@@ -12,6 +12,7 @@ using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Interfaces.Plugins;
 using MyPhotoIndex.Plugins;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -31,16 +32,16 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void ThePluginsMenuShowsTheHistogramOfTheSelectedImage()
         {
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
-                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)MainFormTests.Field(main, "photoThumbViewer1");
-                List<int> ids = MainFormTests.Ids(grid.ImageList);
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                List<int> ids = Ids(grid.ImageList);
                 grid.SelectImage(ids[0], true);
                 // The window is one for every histogram plug-in; the plug-in's own tests leave theirs closed.
                 FieldInfo window = Manager.GetPlugins<IUtilityPlugin>().Last(plugin => plugin.Name == "Histogram").GetType().GetField("ms_histogramForm", BindingFlags.NonPublic | BindingFlags.Static);
                 window.SetValue(null, null);
 
-                ToolStripMenuItem plugins = (ToolStripMenuItem)MainFormTests.Field(main, "pluginsToolStripMenuItem");
+                ToolStripMenuItem plugins = (ToolStripMenuItem)Field(main, "pluginsToolStripMenuItem");
                 // The last one is the main window's; the plug-ins other tests loaded registered theirs too.
                 ToolStripItem item = plugins.DropDownItems.Cast<ToolStripItem>().Last(menuItem => menuItem.Text == "Show histogram");
                 item.PerformClick();
@@ -62,12 +63,12 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void ShareSendsTheSelectedImagesAtTheChosenSizeThroughTheChosenPlugin()
         {
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
                 SharePluginRecorder recorder = new SharePluginRecorder();
                 ((List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Add(recorder);
-                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)MainFormTests.Field(main, "photoThumbViewer1");
-                List<int> ids = MainFormTests.Ids(grid.ImageList);
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                List<int> ids = Ids(grid.ImageList);
                 grid.SelectImage(ids[2], true);
                 grid.SelectImage(ids[0], true);
 
@@ -77,7 +78,7 @@ namespace MyPhotoIndex.Tests
                     // Medium
                     dialog.Controls.OfType<ComboBox>().Single().SelectedIndex = 1;
                 });
-                ((ToolStripItem)MainFormTests.Field(main, "photo_ShareMenuItem")).PerformClick();
+                ((ToolStripItem)Field(main, "photo_ShareMenuItem")).PerformClick();
 
                 Assert.Equal(new[] { ids[2], ids[0] }, recorder.Images.Select(image => image.Id));
                 Assert.Equal(new Size(800, 600), recorder.Size);
@@ -87,10 +88,10 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void PrintingTheSelectionWithAChosenLayoutPrintsItsPages()
         {
-            MainFormTests.WithMainWindow(delegate(Form main)
+            WithMainWindow(delegate(Form main)
             {
-                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)MainFormTests.Field(main, "photoThumbViewer1");
-                foreach (int id in MainFormTests.Ids(grid.ImageList))
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                foreach (int id in Ids(grid.ImageList))
                 {
                     grid.SelectImage(id, true);
                 }
@@ -101,34 +102,13 @@ namespace MyPhotoIndex.Tests
                     // Then the print dialog: its printer, the default, prints through the counter.
                     Answer(delegate(Form printDialog)
                     {
-                        ((PrintDialog)MainFormTests.Field(main, "printDialog1")).Document.PrintController = pages;
+                        ((PrintDialog)Field(main, "printDialog1")).Document.PrintController = pages;
                     });
                 });
-                ((ToolStripItem)MainFormTests.Field(main, "rcMenuPrint")).PerformClick();
+                ((ToolStripItem)Field(main, "rcMenuPrint")).PerformClick();
 
                 Assert.Equal(2, pages.Pages);
             });
-        }
-
-        /// <summary>
-        /// Answers the next dialog that opens and presses its OK.
-        /// </summary>
-        private static void Answer(Action<Form> answer)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
-                if (dialog != null && dialog.Tag == null)
-                {
-                    timer.Dispose();
-                    dialog.Tag = answer;
-                    answer(dialog);
-                    ((IButtonControl)dialog.AcceptButton).PerformClick();
-                }
-            };
-            timer.Start();
         }
 
         private class SharePluginRecorder : ISharePlugin

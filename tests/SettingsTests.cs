@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Diagnostics;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -14,11 +11,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using MyPhotoIndex.Controls;
-using MyPhotoIndex.DataAccess;
 using MyPhotoIndex.Interfaces;
-using MyPhotoIndex.Interfaces.Plugins;
-using MyPhotoIndex.Plugins;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -28,31 +23,12 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class SettingsTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "settings-" + Guid.NewGuid().ToString("N"));
-        private readonly object m_settings;
 
         public SettingsTests()
         {
-            Directory.CreateDirectory(m_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
-            string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
-            MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
-            string path = Path.Combine(m_folder, "a.jpg");
-            using (Bitmap bitmap = new Bitmap(64, 48))
-            {
-                bitmap.Save(path, ImageFormat.Jpeg);
-            }
-            DataRow row = images.NewRow();
-            row["FullPath"] = path;
-            row["LastUpdated"] = File.GetLastWriteTime(path);
-            images.Rows.Add(row);
-            DataAccessProvider.Instance.UpdateDataTable(images, false, true);
-
-            m_settings = ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings").GetProperty("Default").GetValue(null, null);
-            Set(m_settings, "IndexDb", dbPath);
+            NewCatalogue(m_folder);
+            AddPictures(m_folder, "a");
         }
 
         public void Dispose()
@@ -93,7 +69,7 @@ namespace MyPhotoIndex.Tests
                     Assert.Equal(RightToLeft.Yes, main.RightToLeft);
                     Assert.True(main.RightToLeftLayout);
                     Assert.Equal("&עזרה", MenuItem(main, "helpToolStripMenuItem").Text);
-                    Assert.Equal("he", Path.GetFileName(Path.GetDirectoryName(ms_program.GetSatelliteAssembly(new CultureInfo("he")).Location)));
+                    Assert.Equal("he", Path.GetFileName(Path.GetDirectoryName(Program.GetSatelliteAssembly(new CultureInfo("he")).Location)));
 
                     MenuItem(main, "mnuLangEnglish").PerformClick();
                     Assert.Equal("en", SavedSetting("Language"));
@@ -150,7 +126,7 @@ namespace MyPhotoIndex.Tests
         {
             WithMainWindow(delegate(Form main)
             {
-                IApplicationContext context = (IApplicationContext)ms_program.GetType("MyPhotoIndex.ApplicationContext")
+                IApplicationContext context = (IApplicationContext)Program.GetType("MyPhotoIndex.ApplicationContext")
                     .GetProperty("Instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null, null);
                 IProcessProgress process = context.ProcessProgress;
                 RichToolStripProgressBar bar = (RichToolStripProgressBar)Field(main, "toolStripProgressBar1");
@@ -184,7 +160,7 @@ namespace MyPhotoIndex.Tests
         private static bool CheckForNewerVersion(out object info)
         {
             object[] args = new object[1];
-            bool result = (bool)ms_program.GetType("MyPhotoIndex.VersionCheck.VersionChecker").GetMethod("CheckForNewerVersion").Invoke(null, args);
+            bool result = (bool)Program.GetType("MyPhotoIndex.VersionCheck.VersionChecker").GetMethod("CheckForNewerVersion").Invoke(null, args);
             info = args[0];
             return result;
         }
@@ -266,35 +242,6 @@ namespace MyPhotoIndex.Tests
         private static ToolStripMenuItem MenuItem(Form main, string name)
         {
             return (ToolStripMenuItem)Field(main, name);
-        }
-
-        /// <summary>
-        /// Starts the program as Program.Main does and closes it after the test, taking the
-        /// plug-ins it loaded off the manager's list again.
-        /// </summary>
-        private static void WithMainWindow(Action<Form> test)
-        {
-            List<IPlugin> plugins = (List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            int pluginsBefore = plugins.Count;
-            Type mainType = ms_program.GetType("MyPhotoIndex.Main");
-            mainType.GetMethod("OpenIndex", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Form main = (Form)Activator.CreateInstance(mainType);
-            try
-            {
-                main.Show();
-                Application.DoEvents();
-                test(main);
-            }
-            finally
-            {
-                main.Dispose();
-                plugins.RemoveRange(pluginsBefore, plugins.Count - pluginsBefore);
-            }
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
         private static object Get(object owner, string name)

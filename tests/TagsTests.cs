@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,11 +8,9 @@ using MyPhotoIndex.Controls;
 using MyPhotoIndex.DataAccess;
 using MyPhotoIndex.ImageBank;
 using MyPhotoIndex.Interfaces;
-using MyPhotoIndex.Interfaces.Imaging;
-using MyPhotoIndex.Interfaces.Plugins;
 using MyPhotoIndex.Interfaces.Tagging;
-using MyPhotoIndex.Plugins;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -24,40 +19,13 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     public class TagsTests : IDisposable
     {
-        private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
-        private static readonly Type ms_settingsType = ms_program.GetType("MyPhotoIndex.Settings.ApplicationSettings");
         private readonly string m_folder = Path.Combine(Path.GetTempPath(), "tags-" + Guid.NewGuid().ToString("N"));
-        private readonly List<int> m_ids = new List<int>();
+        private readonly List<int> m_ids;
 
         public TagsTests()
         {
-            Directory.CreateDirectory(m_folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", m_folder);
-            string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
-            MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
-            foreach (string name in new[] { "a", "b", "c" })
-            {
-                string path = Path.Combine(m_folder, name + ".jpg");
-                using (Bitmap bitmap = new Bitmap(64, 48))
-                {
-                    bitmap.Save(path, ImageFormat.Jpeg);
-                }
-                DataRow row = images.NewRow();
-                row["FullPath"] = path;
-                row["LastUpdated"] = File.GetLastWriteTime(path);
-                images.Rows.Add(row);
-            }
-            DataAccessProvider.Instance.UpdateDataTable(images, false, true);
-            foreach (DataRow row in images.Rows)
-            {
-                m_ids.Add((int)row["Id"]);
-            }
-
-            // Settings of this test's own, read again from its folder.
-            ms_settingsType.GetField("ms_default", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Settings().GetType().GetProperty("IndexDb").SetValue(Settings(), dbPath, null);
+            NewCatalogue(m_folder);
+            m_ids = AddPictures(m_folder, "a", "b", "c");
         }
 
         public void Dispose()
@@ -138,7 +106,7 @@ namespace MyPhotoIndex.Tests
                 Singleton<Storage>.Instance.LoadImageList();
                 Assert.Equal(new[] { 2 }, Singleton<Storage>.Instance[m_ids[1]].Categories);
 
-                Form form = (Form)Activator.CreateInstance(ms_program.GetType("MyPhotoIndex.EditImageCategoriesForm"), Field(main, "m_categoryColorsImageList"), Singleton<ImageCategoryCollection>.Instance);
+                Form form = (Form)Activator.CreateInstance(Program.GetType("MyPhotoIndex.EditImageCategoriesForm"), Field(main, "m_categoryColorsImageList"), Singleton<ImageCategoryCollection>.Instance);
                 form.Show();
                 ListView list = (ListView)Field(form, "categoriesListView");
                 Call(form, "categoriesListView_AfterLabelEdit", list, new LabelEditEventArgs(2, " Holidays "));
@@ -152,45 +120,16 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void KeyboardMappingsAreReadBackAsSaved()
         {
-            object mappings = Settings().GetType().GetProperty("KeyboardMappings").GetValue(Settings(), null);
+            object mappings = Settings.GetType().GetProperty("KeyboardMappings").GetValue(Settings, null);
             System.Collections.IList list = (System.Collections.IList)mappings.GetType().GetProperty("Mappings").GetValue(mappings, null);
             list[0].GetType().GetProperty("Shortcut").SetValue(list[0], (int)(Keys.Control | Keys.F3), null);
-            Settings().GetType().GetMethod("Save").Invoke(Settings(), null);
+            Settings.GetType().GetMethod("Save").Invoke(Settings, null);
 
-            ms_settingsType.GetField("ms_default", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            mappings = Settings().GetType().GetProperty("KeyboardMappings").GetValue(Settings(), null);
+            ResetSettings();
+            mappings = Settings.GetType().GetProperty("KeyboardMappings").GetValue(Settings, null);
             list = (System.Collections.IList)mappings.GetType().GetProperty("Mappings").GetValue(mappings, null);
             Assert.Equal(1, list.Count);
             Assert.Equal((int)(Keys.Control | Keys.F3), list[0].GetType().GetProperty("Shortcut").GetValue(list[0], null));
-        }
-
-        private static object Settings()
-        {
-            return ms_settingsType.GetProperty("Default").GetValue(null, null);
-        }
-
-        /// <summary>
-        /// Starts the program as MainFormTests does, and takes the plug-ins it loaded off again.
-        /// </summary>
-        private static void WithMainWindow(Action<Form> test)
-        {
-            List<IPlugin> plugins = (List<IPlugin>)typeof(Manager).GetField("m_plugins", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            int pluginsBefore = plugins.Count;
-            Type mainType = ms_program.GetType("MyPhotoIndex.Main");
-            mainType.GetMethod("OpenIndex", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Form main = (Form)Activator.CreateInstance(mainType);
-            try
-            {
-                main.Show();
-                Application.DoEvents();
-                test(main);
-            }
-            finally
-            {
-                main.Dispose();
-                ApplicationAlert.DefaultOwner = null;
-                plugins.RemoveRange(pluginsBefore, plugins.Count - pluginsBefore);
-            }
         }
 
         private static ImageTagCollection StoredTags()
@@ -219,21 +158,6 @@ namespace MyPhotoIndex.Tests
         private static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
-        }
-
-        private static object Field(object owner, string name)
-        {
-            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static List<int> Ids(IImageCollection images)
-        {
-            List<int> ids = new List<int>();
-            foreach (IImageData image in images)
-            {
-                ids.Add(image.Id);
-            }
-            return ids;
         }
     }
 }
