@@ -7,12 +7,10 @@ namespace MyPhotoIndex.Plugins
     /// </summary>
     public class ProgressEventArgs : EventArgs
     {
-        private int m_total;
         private int m_value;
 
         public ProgressEventArgs(int total, int value)
         {
-            m_total = total;
             m_value = value;
         }
 

@@ -20,10 +20,5 @@ namespace MyPhotoIndex.Controls
         {
             return new System.Drawing.Size(100, Control.PreferredSize.Height);
         }
-
-        public AutoCompleteTextBox TextBox
-        {
-            get { return (AutoCompleteTextBox)Control; }
-        }
     }
 }

@@ -14,16 +14,6 @@ namespace MyPhotoIndex.ImageBank
         private string m_name;
         private QueryParameter[] m_queryParameters = new QueryParameter[0];
 
-        public SavedQuery()
-        {
-        }
-
-        public SavedQuery(string name, QueryParameter[] queryParameters)
-        {
-            m_name = name;
-            m_queryParameters = queryParameters;
-        }
-
         /// <summary>
         /// 0 until the query is saved.
         /// </summary>

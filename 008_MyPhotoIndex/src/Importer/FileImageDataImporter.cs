@@ -127,7 +127,7 @@ namespace MyPhotoIndex.Importer
             EventHandler<SetImageTagsEventArgs> handler = SetImageTagsEvent;
             if (handler != null)
             {
-                SetImageTagsEventArgs args = new SetImageTagsEventArgs(fileName);
+                SetImageTagsEventArgs args = new SetImageTagsEventArgs();
                 handler(this, args);
                 foreach (IImageTag tag in args.ImageTags)
                 {

@@ -9,18 +9,7 @@ namespace MyPhotoIndex.Importer
     /// </summary>
     public class SetImageTagsEventArgs : EventArgs
     {
-        private string m_fileName;
         private List<IImageTag> m_imageTags = new List<IImageTag>();
-
-        public SetImageTagsEventArgs(string fileName)
-        {
-            m_fileName = fileName;
-        }
-
-        public string FileName
-        {
-            get { return m_fileName; }
-        }
 
         public List<IImageTag> ImageTags
         {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -19,11 +18,8 @@ namespace MyPhotoIndex.Interfaces.Plugins
     /// </summary>
     public interface IPluginMenuInfo
     {
-        Guid MenuItemId { get; set; }
         string Name { get; set; }
         Image Icon { get; set; }
-        event EventHandler<PluginMenuClickEventArgs> MenuItemClick;
-        event EventHandler<PluginMenuStateQueryEventArgs> MenuItemQueryState;
         void InvokeMenuItemClick(PluginMenuClickEventArgs e);
         void InvokeMenuItemQueryState(PluginMenuStateQueryEventArgs e);
     }
