@@ -141,8 +141,7 @@ namespace MyPhotoIndex.Tests
         public void OpeningAnotherCatalogueShowsItsImagesAndTheSettingsNameIt()
         {
             string secondDb = Path.Combine(m_folder, "second.mdb");
-            DataAccessProvider.CreateIndexDb(secondDb);
-            DataAccessProvider.Instance.Connect(secondDb);
+            CurrentCatalogue(secondDb);
             MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
             Directory.CreateDirectory(Path.Combine(m_folder, "second"));
             AddImage(images, Path.Combine("second", "dune.jpg"), -1, 0, 0, null, null);

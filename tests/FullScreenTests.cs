@@ -122,8 +122,7 @@ namespace MyPhotoIndex.Tests
         {
             Directory.CreateDirectory(m_folder);
             string dbPath = Path.Combine(m_folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
+            CurrentCatalogue(dbPath);
             MyPhotoIndexDataSet.ImagesDataTable table = new MyPhotoIndexDataSet.ImagesDataTable();
             foreach (Size size in new[] { new Size(64, 48), new Size(40, 60) })
             {

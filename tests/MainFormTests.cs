@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
+using MyPhotoIndex.DataAccess;
 using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.Plugins;
 using MyPhotoIndex.Plugins;
@@ -34,8 +35,9 @@ namespace MyPhotoIndex.Tests
         }
 
         [Fact]
-        public void TheStartUpOpensTheCatalogueInTheMainWindowWithThePluginsLoaded()
+        public void TheStartUpUpgradesAndOpensTheCatalogueInTheMainWindowWithThePluginsLoaded()
         {
+            DataAccessProvider.Instance.SetDbVersionNumber(0);
             int effectsBefore = Manager.GetPlugins<ISlideShowEffectPlugin>().Count;
             WithMainWindow(delegate(Form main)
             {
@@ -54,6 +56,7 @@ namespace MyPhotoIndex.Tests
                 Assert.Same(context.ImageCollection, grid.ImageList);
                 Assert.Equal(m_ids, Ids(grid.ImageList).OrderBy(id => id));
                 Assert.EndsWith(" 3", ((ToolStripItem)Field(main, "ImageCountLabel")).Text);
+                Assert.Equal(CATALOGUEVERSION, DataAccessProvider.Instance.GetDbVersionNumber());
 
                 ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["exitToolStripMenuItem"].PerformClick();
                 Assert.False(main.Visible);

@@ -24,6 +24,11 @@ namespace MyPhotoIndex.Tests
     /// </summary>
     internal static class TestProgram
     {
+        /// <summary>
+        /// The catalogue version PhotoIndexUpgrader brings a catalogue to.
+        /// </summary>
+        public const int CATALOGUEVERSION = 7;
+
         private static readonly Assembly ms_program = Assembly.LoadFrom(Path.Combine(TestFolders.ProgramFolder, "MyPhotoIndex.exe"));
 
         /// <summary>
@@ -60,10 +65,21 @@ namespace MyPhotoIndex.Tests
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
             string dbPath = Path.Combine(folder, "index.mdb");
-            DataAccessProvider.CreateIndexDb(dbPath);
-            DataAccessProvider.Instance.Connect(dbPath);
+            CurrentCatalogue(dbPath);
             ResetSettings();
             Settings.GetType().GetProperty("IndexDb").SetValue(Settings, dbPath, null);
+        }
+
+        /// <summary>
+        /// Makes a new catalogue file and opens it, at the version the program's upgrader brings a
+        /// catalogue to, so that the start does not upgrade it (the upgrade's progress window runs a
+        /// second window thread, which Mono's Windows Forms does not always survive).
+        /// </summary>
+        public static void CurrentCatalogue(string dbPath)
+        {
+            DataAccessProvider.CreateIndexDb(dbPath);
+            DataAccessProvider.Instance.Connect(dbPath);
+            DataAccessProvider.Instance.SetDbVersionNumber(CATALOGUEVERSION);
         }
 
         /// <summary>

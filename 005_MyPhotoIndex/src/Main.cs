@@ -289,7 +289,8 @@ namespace MyPhotoIndex
                 ApplicationSettings.Default.IndexDb = indexDb;
             }
 
-            if (File.Exists(indexDb) == false)
+            bool newIndex = (File.Exists(indexDb) == false);
+            if (newIndex == true)
             {
                 DataAccessProvider.CreateIndexDb(indexDb);
             }
@@ -298,9 +299,18 @@ namespace MyPhotoIndex
             PhotoIndexUpgrader upgrader = new PhotoIndexUpgrader();
             if (upgrader.NeedUpgrade() == true)
             {
-                using (AsyncProgressForm progressForm = new AsyncProgressForm(null, MyPhotoIndex.Resources.Resources.UpgradingPhotoIndex, null, DataAccessProvider.Instance.GetImageListSize()))
+                if (newIndex == true)
                 {
-                    upgrader.UpgradePhotoIndexData(progressForm);
+                    // A new catalogue has no images: it only gets the version, with no progress
+                    // to show.
+                    upgrader.UpgradePhotoIndexData(null);
+                }
+                else
+                {
+                    using (AsyncProgressForm progressForm = new AsyncProgressForm(null, MyPhotoIndex.Resources.Resources.UpgradingPhotoIndex, null, DataAccessProvider.Instance.GetImageListSize()))
+                    {
+                        upgrader.UpgradePhotoIndexData(progressForm);
+                    }
                 }
             }
 
