@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
 using MyPhotoIndex.DataAccess;
@@ -156,6 +158,41 @@ namespace MyPhotoIndex.Tests
             Assert.False(File.Exists(a + ".enc"));
             Storage.LoadImageList();
             Assert.Equal(a, Storage[m_ids["a"]].FileName);
+        }
+
+        [Fact]
+        public void MovedImagesStayLinkedAndAFileOfTheSameNameThereIsNotOverwritten()
+        {
+            string folder = Path.Combine(m_folder, "moved");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "b.jpg"), "taken");
+            bool told = false;
+            WithMainWindow(delegate(Form main)
+            {
+                Answer(delegate(Form alert) { told = true; alert.DialogResult = DialogResult.OK; });
+                List<IImageData> images = new List<IImageData> { Storage[m_ids["a"]], Storage[m_ids["b"]] };
+                main.GetType().GetMethod("MoveImages", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { images, folder });
+            });
+
+            Assert.True(told);
+            Assert.Equal("taken", File.ReadAllText(Path.Combine(folder, "b.jpg")));
+            Assert.False(File.Exists(Path.Combine(m_folder, "a.jpg")));
+            Storage.LoadImageList();
+            Assert.Equal(Path.Combine(folder, "a.jpg"), Storage[m_ids["a"]].FileName);
+            Assert.Equal(Path.Combine(m_folder, "b.jpg"), Storage[m_ids["b"]].FileName);
+            Assert.True(File.Exists(Storage[m_ids["a"]].FileName));
+        }
+
+        [Fact]
+        public void InvertSelectionSelectsTheImagesThatWereNot()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                Select(main, "b");
+                Item(main, "invertSelectionToolStripMenuItem").PerformClick();
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                Assert.Equal(new[] { m_ids["a"], m_ids["c"] }, grid.SelectedImages.OrderBy(id => id));
+            });
         }
 
         private void Select(Form main, params string[] names)

@@ -53,6 +53,60 @@ namespace MyPhotoIndex.Tests
         }
 
         [Fact]
+        public void SubTagsSortedByNameAndByDateKeepTheirOrderAfterARestart()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                IImageTag places = (IImageTag)Call(main, "CreateTag", null, "Places");
+                int[] years = { 2005, 2010, 2015, 2024 };
+                string[] names = { "Zoo", "Beach", "Museum", "Lake" };
+                for (int i = 0; i < names.Length; i++)
+                {
+                    IImageTag tag = (IImageTag)Call(main, "CreateTag", places, names[i]);
+                    tag.ReferenceDate = new DateTime(years[i], 1, 1);
+                    Singleton<ImageTagCollection>.Instance.SaveTag(tag);
+                }
+                SortSubTags(main, "Places", "sortAlphaToolStripMenuItem");
+                Assert.Equal(new[] { "Beach", "Lake", "Museum", "Zoo" }, SubTagNames(main, "Places"));
+            });
+
+            WithMainWindow(delegate(Form main)
+            {
+                Assert.Equal(new[] { "Beach", "Lake", "Museum", "Zoo" }, SubTagNames(main, "Places"));
+                SortSubTags(main, "Places", "SortByTagDatetoolStripMenuItem");
+                Assert.Equal(new[] { "Zoo", "Beach", "Museum", "Lake" }, SubTagNames(main, "Places"));
+            });
+
+            IImageTag stored = StoredTags().Tags[0];
+            Assert.Equal(new[] { "Zoo", "Beach", "Museum", "Lake" }, stored.ChildTags.Select(tag => tag.Name));
+            Assert.Equal(new[] { 0, 1, 2, 3 }, stored.ChildTags.Select(tag => tag.Offset));
+        }
+
+        [Fact]
+        public void AFolderAndAnAddedTagNameTagTheirImagesWithTheTopLevelTagOfThatName()
+        {
+            WithMainWindow(delegate(Form main)
+            {
+                IImageTag family = (IImageTag)Call(main, "CreateTag", null, "Family");
+                MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
+                grid.SelectImage(m_ids[1], true);
+                Answer(delegate(Form dialog) { ((TextBox)Field(dialog, "m_nameTextBox")).Text = " family "; });
+                ((ToolStripItem)Field(main, "addTagToolStripMenuItem")).PerformClick();
+
+                Call(main, "LoadFolders");
+                MyPhotoIndex.Controls.TreeView folders = (MyPhotoIndex.Controls.TreeView)Field(main, "treeView1");
+                folders.SelectedNode = folders.Nodes[0];
+                ((ToolStripItem)Field(main, "createTagToolStripMenuItem")).PerformClick();
+
+                IImageTag folderTag = Singleton<ImageTagCollection>.Instance.Tags.Single(tag => tag.Name == Path.GetFileName(m_folder));
+                Assert.Equal(new[] { "Family", folderTag.Name }, TreeNodes(main).Select(node => node.Text).OrderBy(name => name));
+                Singleton<Storage>.Instance.LoadImageList();
+                Assert.Equal(new[] { family.Id, folderTag.Id }, Singleton<Storage>.Instance[m_ids[1]].Tags);
+                Assert.Equal(new[] { folderTag.Id }, Singleton<Storage>.Instance[m_ids[2]].Tags);
+            });
+        }
+
+        [Fact]
         public void TheCheckedTagsGoToTheSelectedImagesByMenuAndByCtrlF2AndTheTagShowsThem()
         {
             WithMainWindow(delegate(Form main)
@@ -130,6 +184,20 @@ namespace MyPhotoIndex.Tests
             list = (System.Collections.IList)mappings.GetType().GetProperty("Mappings").GetValue(mappings, null);
             Assert.Equal(1, list.Count);
             Assert.Equal((int)(Keys.Control | Keys.F3), list[0].GetType().GetProperty("Shortcut").GetValue(list[0], null));
+        }
+
+        /// <summary>
+        /// Clicks the tag tree menu's item as opened on the tag.
+        /// </summary>
+        private static void SortSubTags(Form main, string tagName, string itemName)
+        {
+            main.GetType().GetField("m_tagTreeContextNode", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, TreeNodes(main).First(node => node.Text == tagName));
+            ((ToolStripItem)Field(main, itemName)).PerformClick();
+        }
+
+        private static IEnumerable<string> SubTagNames(Form main, string tagName)
+        {
+            return TreeNodes(main).First(node => node.Text == tagName).Nodes.Cast<TreeNode>().Select(node => node.Text);
         }
 
         private static ImageTagCollection StoredTags()

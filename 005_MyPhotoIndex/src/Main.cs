@@ -17,6 +17,7 @@ using MyPhotoIndex.Controls;
 using MyPhotoIndex.DataAccess;
 using MyPhotoIndex.ImageBank;
 using MyPhotoIndex.ImageBank.Query;
+using MyPhotoIndex.Importer;
 using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.ImageFormatProviders;
 using MyPhotoIndex.Interfaces.Imaging;
@@ -509,8 +510,8 @@ namespace MyPhotoIndex
         private const string HOST_OPENER = "xdg-open";
 
         /// <summary>
-        /// Wires the Photo menu's items that the designer leaves unwired, and the rating stars of
-        /// the thumbnails to the rating menu.
+        /// Wires the menu items that the designer leaves unwired, and the rating stars and the
+        /// text of the thumbnails to their menus; the thumbnails show the date taken.
         /// </summary>
         private void InitImageOperations()
         {
@@ -518,7 +519,13 @@ namespace MyPhotoIndex
             photo_Rotate_LeftMenuItem.Click += new EventHandler(rcmenuRotateLeft90_Click);
             DecryptToolStripMenuItem.Click += new EventHandler(DecryptToolStripMenuItem_Click);
             ClearCachedPasswordsToolStripMenuItem.Click += new EventHandler(ClearCachedPasswordsToolStripMenuItem_Click);
+            invertSelectionToolStripMenuItem.Click += new EventHandler(invertSelectionToolStripMenuItem_Click);
+            moveToFolderToolStripMenuItem.Click += new EventHandler(moveToFolderToolStripMenuItem_Click);
             photoThumbViewer1.ThumbnailMouseDownEvent += new EventHandler<ThumbnailMouseEventArgs>(photoThumbViewer1_RatingMouseDownEvent);
+            dateTakenToolStripMenuItem.Click += delegate { SetThumbnailText(ThumbnailTextInfo.DateTaken); };
+            dateDigitizedToolStripMenuItem.Click += delegate { SetThumbnailText(ThumbnailTextInfo.DateDigitized); };
+            fileNameToolStripMenuItem.Click += delegate { SetThumbnailText(ThumbnailTextInfo.FileName); };
+            SetThumbnailText(ThumbnailTextInfo.DateTaken);
         }
 
         /// <summary>
@@ -565,7 +572,8 @@ namespace MyPhotoIndex
         }
 
         /// <summary>
-        /// A click on the rating stars of a thumbnail opens the rating menu there.
+        /// A click on the rating stars of a thumbnail opens the rating menu there, one on its text
+        /// the menu of what the text shows.
         /// </summary>
         void photoThumbViewer1_RatingMouseDownEvent(object sender, ThumbnailMouseEventArgs e)
         {
@@ -573,6 +581,21 @@ namespace MyPhotoIndex
             {
                 ratingContextMenu.Show(photoThumbViewer1, new Point(e.X, e.Y));
             }
+            else if (e.MouseButton == MouseButtons.Left && e.ThumbnailIcon == ThumbnailIcon.DateText)
+            {
+                dateTextContextMenu.Show(photoThumbViewer1, new Point(e.X, e.Y));
+            }
+        }
+
+        /// <summary>
+        /// The main view shows this under its thumbnails, and the text menu checks it.
+        /// </summary>
+        private void SetThumbnailText(ThumbnailTextInfo textInfo)
+        {
+            photoThumbViewer1.ThumbnailTextInfoDisplayType = textInfo;
+            dateTakenToolStripMenuItem.Checked = (textInfo == ThumbnailTextInfo.DateTaken);
+            dateDigitizedToolStripMenuItem.Checked = (textInfo == ThumbnailTextInfo.DateDigitized);
+            fileNameToolStripMenuItem.Checked = (textInfo == ThumbnailTextInfo.FileName);
         }
 
         /// <summary>
@@ -725,6 +748,48 @@ namespace MyPhotoIndex
             foreach (IImageData imageData in photoThumbViewer1.ImageList)
             {
                 photoThumbViewer1.SelectImage(imageData.Id, true);
+            }
+        }
+
+        private void invertSelectionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            List<int> selectedImages = new List<int>(photoThumbViewer1.SelectedImages);
+            foreach (IImageData imageData in photoThumbViewer1.ImageList)
+            {
+                photoThumbViewer1.SelectImage(imageData.Id, !selectedImages.Contains(imageData.Id));
+            }
+        }
+
+        private void moveToFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            List<IImageData> images = SelectedImagesData;
+            if (images.Count > 0 && folderBrowserDialog1.ShowDialog(this) == DialogResult.OK)
+            {
+                MoveImages(images, folderBrowserDialog1.SelectedPath);
+            }
+        }
+
+        /// <summary>
+        /// Moves the images' files to the folder and keeps their new names in the catalogue. A
+        /// file of the same name in the folder is not overwritten: the user is told, and that
+        /// image stays where it is.
+        /// </summary>
+        internal void MoveImages(List<IImageData> images, string folder)
+        {
+            foreach (IImageData imageData in images)
+            {
+                string fileName = Path.Combine(folder, Path.GetFileName(imageData.FileName));
+                try
+                {
+                    File.Move(imageData.FileName, fileName);
+                }
+                catch (IOException ex)
+                {
+                    ApplicationAlert.Show(fileName + Environment.NewLine + ex.Message, MyPhotoIndex.Resources.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    continue;
+                }
+                imageData.FileName = fileName;
+                imageData.Update(false, false);
             }
         }
 
@@ -943,6 +1008,10 @@ namespace MyPhotoIndex
             cmAddTag.Click += delegate { AddTag((m_tagTreeContextNode == null) ? null : (IImageTag)m_tagTreeContextNode.Tag, cmAddTag.Text.Replace("&", "")); };
             cmRemoveTag.Click += delegate { RemoveTag((IImageTag)m_tagTreeContextNode.Tag); };
             cmProperties.Click += delegate { RenameTag((IImageTag)m_tagTreeContextNode.Tag); };
+            sortAlphaToolStripMenuItem.Click += delegate { SortSubTags(delegate(TreeNode x, TreeNode y) { return string.Compare(x.Text, y.Text); }); };
+            SortByTagDatetoolStripMenuItem.Click += delegate { SortSubTags(new TagTreeDateSorter(m_tagTreeContextNode).Compare); };
+            addTagToolStripMenuItem.Click += new EventHandler(addTagToolStripMenuItem_Click);
+            createTagToolStripMenuItem.Click += new EventHandler(createTagToolStripMenuItem_Click);
             imageContextMenu.Opening += new System.ComponentModel.CancelEventHandler(imageContextMenu_Opening);
             removeTagToolStripMenuItem.Click += delegate { RemoveTagsFromSelectedImages(tagsPaletteThumbnailViewer.SelectedImages); };
 
@@ -1043,6 +1112,8 @@ namespace MyPhotoIndex
             cmProperties.Text = MyPhotoIndex.Resources.Resources.TagTree_EditTag;
             cmRemoveTag.Enabled = onTag;
             cmProperties.Enabled = onTag;
+            sortAlphaToolStripMenuItem.Enabled = onTag;
+            SortByTagDatetoolStripMenuItem.Enabled = onTag;
         }
 
         /// <summary>
@@ -1137,6 +1208,35 @@ namespace MyPhotoIndex
         }
 
         /// <summary>
+        /// Orders the sub tags of the tag the menu was opened on, those alike in the order keeping
+        /// theirs. Their offsets keep the new order, as the tree sorts by them.
+        /// </summary>
+        private void SortSubTags(Comparison<TreeNode> comparison)
+        {
+            List<TreeNode> nodes = new List<TreeNode>();
+            foreach (TreeNode node in m_tagTreeContextNode.Nodes)
+            {
+                nodes.Add(node);
+            }
+            nodes.Sort(delegate(TreeNode x, TreeNode y)
+            {
+                int result = comparison(x, y);
+                return (result == 0) ? x.Index.CompareTo(y.Index) : result;
+            });
+
+            IImageTag parent = (IImageTag)m_tagTreeContextNode.Tag;
+            parent.ChildTags.Clear();
+            foreach (TreeNode node in nodes)
+            {
+                IImageTag tag = (IImageTag)node.Tag;
+                tag.Offset = parent.ChildTags.Count;
+                parent.ChildTags.Add(tag);
+                Singleton<ImageTagCollection>.Instance.SaveTag(tag);
+            }
+            ReloadTagTree();
+        }
+
+        /// <summary>
         /// Builds the tree again from the tags, keeping which tags are checked and expanded.
         /// </summary>
         private void ReloadTagTree()
@@ -1203,6 +1303,53 @@ namespace MyPhotoIndex
                 imageData.Update(false, false);
             }
             AddToTagsPalette(tags);
+        }
+
+        /// <summary>
+        /// Gives the selected images the top-level tag of the name the user gives.
+        /// </summary>
+        private void addTagToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (TagNameForm form = new TagNameForm(MyPhotoIndex.Resources.Resources.TagTree_AddNewTag, string.Empty))
+            {
+                if (form.ShowDialog(this) == DialogResult.OK)
+                {
+                    TagImages(form.TagName, photoThumbViewer1.SelectedImages);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gives the images of the folder selected in the folder view the top-level tag named
+        /// after the folder.
+        /// </summary>
+        private void createTagToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (treeView1.SelectedNode == null)
+            {
+                return;
+            }
+
+            FolderQueryParameter folder = new FolderQueryParameter(treeView1.SelectedNode.Name);
+            List<int> imageIds = new List<int>();
+            foreach (IImageData imageData in Singleton<Storage>.Instance.UnFiltered.Values)
+            {
+                if (folder.IsMatch(imageData))
+                {
+                    imageIds.Add(imageData.Id);
+                }
+            }
+            TagImages(Path.GetFileName(folder.Folder.TrimEnd(Path.DirectorySeparatorChar)), imageIds);
+        }
+
+        /// <summary>
+        /// Gives the images the top-level tag of the name, made when there is none.
+        /// </summary>
+        internal void TagImages(string tagName, IEnumerable<int> imageIds)
+        {
+            IImageTag tag = new TaggingAssistant(tagName).Tag;
+            ReloadTagTree();
+            AddTagsToImages(new int[] { tag.Id }, imageIds);
         }
 
         internal void RemoveTagsFromSelectedImages(IEnumerable<int> tagIds)

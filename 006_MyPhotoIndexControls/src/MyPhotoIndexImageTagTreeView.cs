@@ -117,6 +117,8 @@ namespace MyPhotoIndex.Controls
             m_tagNodes.Clear();
             m_selectedNodes.Clear();
             AddTags(Nodes, tagCollection.Tags);
+            // Mono's TreeView does not always add a node where the sorter puts it.
+            Sort();
             EndUpdate();
             UpdateScroll();
         }

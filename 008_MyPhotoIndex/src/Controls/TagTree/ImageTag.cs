@@ -66,6 +66,11 @@ namespace MyPhotoIndex.Controls.TagTree
 
       m_id = Convert.ToInt32(tagRow[0]);
 
+      if (!tagRow.IsNull(2))
+      {
+        m_offset = Convert.ToInt32(tagRow[2]);
+      }
+
       if (!tagRow.IsNull(3))
       {
         m_name = Convert.ToString(tagRow[3]);
@@ -78,6 +83,11 @@ namespace MyPhotoIndex.Controls.TagTree
       // A parent id of zero or below marks a root tag; the row's parent id is not otherwise kept,
       // so Parent must be set afterwards to link the tag.
       m_isRoot = (Convert.ToInt32(tagRow[1]) > 0) ? false : true;
+
+      if (!tagRow.IsNull("ReferenceDate"))
+      {
+        m_referenceDate = Convert.ToDateTime(tagRow["ReferenceDate"]);
+      }
 
       // A thumbnail that fails to decode is dropped and the tag loads without one.
       try
