@@ -166,6 +166,30 @@ namespace MyPhotoIndex.Tests
             });
         }
 
+        [Fact]
+        public void OpeningAFileThatIsNotACatalogueTellsTheUserAndKeepsTheOpenOne()
+        {
+            string notes = Path.Combine(m_folder, "notes.txt");
+            File.WriteAllText(notes, "not a catalogue");
+            object indexDb = Settings.GetType().GetProperty("IndexDb").GetValue(Settings, null);
+            WithMainWindow(delegate(Form main)
+            {
+                string told = null;
+                FileDialog dialog = (FileDialog)Field(main, "openFileDialog1");
+                Answer(delegate(Form form)
+                {
+                    ((Control)Field(dialog, "fileNameComboBox")).Text = notes;
+                    Answer(delegate(Form alert) { told = alert.Text; alert.DialogResult = DialogResult.OK; });
+                });
+                ((ToolStripItem)Field(main, "toolStripMenuItem1")).PerformClick();
+
+                Assert.NotNull(told);
+                Assert.Equal(3, Shown(main).Count);
+                Assert.Equal(indexDb, Settings.GetType().GetProperty("IndexDb").GetValue(Settings, null));
+                Assert.Equal(3, DataAccessProvider.Instance.GetImageListSize());
+            });
+        }
+
         private static void Search(Form main, string words)
         {
             ((ToolbarAutoCompleteTextBox)Field(main, "toolStripSearchBox")).Text = words;

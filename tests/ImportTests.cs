@@ -119,10 +119,12 @@ namespace MyPhotoIndex.Tests
         [Fact]
         public void ImagesOnTheCameraAreTransferredAndImportedAndDeletedFromItWhenAsked()
         {
+            // Two images of one name, in two of the camera's folders.
             string memory = Path.Combine(m_folder, "camera", "DCIM");
-            Directory.CreateDirectory(memory);
-            Picture(Path.Combine(memory, "IMG_0001.JPG"), 40, 30, ImageFormat.Jpeg);
-            Picture(Path.Combine(memory, "IMG_0002.JPG"), 30, 40, ImageFormat.Jpeg);
+            Directory.CreateDirectory(Path.Combine(memory, "100CAM"));
+            Directory.CreateDirectory(Path.Combine(memory, "101CAM"));
+            Picture(Path.Combine(memory, "100CAM", "IMG_0001.JPG"), 40, 30, ImageFormat.Jpeg);
+            Picture(Path.Combine(memory, "101CAM", "IMG_0001.JPG"), 30, 40, ImageFormat.Jpeg);
             File.WriteAllText(Path.Combine(memory, "INFO.TXT"), "not an image");
             ICamera camera = new FolderCamera(Path.Combine(m_folder, "camera"));
             string[] images = camera.Images;
@@ -133,10 +135,10 @@ namespace MyPhotoIndex.Tests
             importer.ImportFromCamera(images, folder, new Size(64, 64));
             importer.DeleteImportedImages();
 
-            Assert.Equal(new[] { Path.Combine(folder, "INFO.TXT") }, importer.Errors.ConvertAll(delegate(ImageImportException error) { return error.FileName; }));
+            Assert.Equal(new[] { Path.Combine(folder, "DCIM", "INFO.TXT") }, importer.Errors.ConvertAll(delegate(ImageImportException error) { return error.FileName; }));
             Assert.Equal(new[] { Path.Combine("DCIM", "INFO.TXT") }, camera.Images);
             Singleton<Storage>.Instance.LoadImageList();
-            Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0002.JPG" }, Names(Singleton<Storage>.Instance));
+            Assert.Equal(new[] { "IMG_0001.JPG", "IMG_0001.JPG" }, Names(Singleton<Storage>.Instance));
             foreach (IImageData image in Singleton<Storage>.Instance)
             {
                 Assert.Equal("camera-batch", image.ImportBatchNumber);

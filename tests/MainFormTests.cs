@@ -82,7 +82,7 @@ namespace MyPhotoIndex.Tests
 
                 Click((ToolStripItem)Field(main, "ClearSelectedToolStripButton"));
                 Assert.Empty(grid.SelectedImages);
-                Assert.Empty(Ids(tray.ImageList));
+                Assert.Null(tray.ImageList);
             });
         }
     }

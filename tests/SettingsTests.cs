@@ -95,7 +95,7 @@ namespace MyPhotoIndex.Tests
                 Assert.Equal("9.1.0", Get(info, "NewVersion"));
                 Assert.Equal("http://photoupdates.example/setup.exe", Get(info, "DownloadUrl"));
 
-                File.WriteAllText(versions, "MyPhotoIndex 0.0.0 http://photoupdates.example/setup.exe\n");
+                File.WriteAllText(versions, "MyPhotoIndex 1.0.0 http://photoupdates.example/setup.exe\n");
                 Assert.False(CheckForNewerVersion(out info));
                 Assert.False((bool)Get(info, "UpdateAvailable"));
             });

@@ -382,11 +382,12 @@ namespace MyPhotoIndex
         }
 
         /// <summary>
-        /// The selected images tray shows the images selected in the main view.
+        /// The selected images tray shows the images selected in the main view; without any it
+        /// shows nothing, not the empty catalogue's message.
         /// </summary>
         void photoThumbViewer1_SelectionChangedEvent(object sender, SelectedImageInfo e)
         {
-            SelectedThumbnailViewer.ImageList = new SelectedImagesCollection(photoThumbViewer1.ImageList, photoThumbViewer1.SelectedImages);
+            SelectedThumbnailViewer.ImageList = (photoThumbViewer1.SelectedImages.Count == 0) ? null : new SelectedImagesCollection(photoThumbViewer1.ImageList, photoThumbViewer1.SelectedImages);
         }
 
         private void cView3_ToolStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -1747,7 +1748,8 @@ namespace MyPhotoIndex
 
         /// <summary>
         /// Opens the catalogue file the user picks: the settings name it from now on, and the
-        /// views show its images and tags.
+        /// views show its images and tags. A file that does not open as a catalogue is reported,
+        /// and the open catalogue stays.
         /// </summary>
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
@@ -1756,8 +1758,19 @@ namespace MyPhotoIndex
                 return;
             }
 
+            string indexDb = ApplicationSettings.Default.IndexDb;
             ApplicationSettings.Default.IndexDb = openFileDialog1.FileName;
-            OpenIndex();
+            try
+            {
+                OpenIndex();
+            }
+            catch (Exception ex)
+            {
+                Logger.Log(ex);
+                ApplicationSettings.Default.IndexDb = indexDb;
+                ApplicationAlert.Show(MyPhotoIndex.Resources.Resources.TheFileWasNotDound, MyPhotoIndex.Resources.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             Singleton<Storage>.Instance.LoadImageList();
             photoThumbViewer1.ImageList = Singleton<Storage>.Instance;
             photoThumbViewer1_SelectionChangedEvent(this, null);

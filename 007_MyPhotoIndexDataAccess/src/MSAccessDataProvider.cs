@@ -46,21 +46,21 @@ namespace MyPhotoIndex.DataAccess
 				return false;
 			}
 				
-			m_dbPath = dbPath;
-			
 			string connectString = String.Concat( 
 					"Provider=Microsoft.Jet.OLEDB.4.0;data source=",
-					m_dbPath); 
+					dbPath); 
 			
-			// Calling Connect again releases the earlier connection before the new one replaces
-			// it.
+			// A file that does not open throws here and leaves the current path and connection as
+			// they were; once it opens, the earlier connection is released.
+			OleDbConnection dbConnection = new OleDbConnection(connectString) ;
+			dbConnection.Open();
 			if(m_dbConnection != null)
 			{
 				m_dbConnection.Dispose();
 			}
 
-			m_dbConnection = new OleDbConnection(connectString) ;
-			m_dbConnection.Open();
+			m_dbPath = dbPath;
+			m_dbConnection = dbConnection;
 			m_tablesSchema = null;
 
 			ValidateDb();

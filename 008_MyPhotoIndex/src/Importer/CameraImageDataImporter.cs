@@ -33,15 +33,19 @@ namespace MyPhotoIndex.Importer
             get { return m_importedImages; }
         }
 
+        /// <summary>
+        /// Each image goes to its camera folder under the folder, so that images of one name in
+        /// two camera folders are both imported.
+        /// </summary>
         public void ImportFromCamera(string[] images, string folder, Size thumbnailSize)
         {
-            Directory.CreateDirectory(folder);
             List<string> files = new List<string>();
             foreach (string image in images)
             {
-                string fileName = Path.Combine(folder, Path.GetFileName(image));
+                string fileName = Path.Combine(folder, image);
                 try
                 {
+                    Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                     m_camera.Transfer(image, fileName);
                     m_transferred[fileName] = image;
                     files.Add(fileName);
