@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using MyPhotoIndex.Controls;
@@ -66,6 +67,26 @@ namespace MyPhotoIndex.Tests
                 DateTime until = DateTime.Now.AddSeconds(1.5);
                 WaitFor(delegate { return DateTime.Now > until; });
                 Assert.Equal(new[] { images[0].Id }, Viewer(form).SelectedImages);
+            });
+        }
+
+        [Fact]
+        public void CtrlZoomsOnlyWithPlusOrMinusAndSpaceWithoutASelectionDoesNothing()
+        {
+            List<IImageData> images = LoadCatalogue();
+            WithFullScreen(delegate(Form form, Form toolstrip)
+            {
+                WaitFor(delegate { return ShownSize(form) == images[0].ImageSize; });
+                MethodInfo processCmdKey = form.GetType().GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+                object size = Field(form, "m_imageDrawSize");
+                Assert.False((bool)processCmdKey.Invoke(form, new object[] { new Message(), Keys.Control | Keys.OemQuestion }));
+                Assert.Equal(size, Field(form, "m_imageDrawSize"));
+                Assert.True((bool)processCmdKey.Invoke(form, new object[] { new Message(), Keys.Control | Keys.Oemplus }));
+                Assert.NotEqual(size, Field(form, "m_imageDrawSize"));
+
+                Viewer(form).SelectImage(images[0].Id, false);
+                form.GetType().GetMethod("FullScreenForm_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, new KeyEventArgs(Keys.Space) });
+                Assert.Empty(Viewer(form).SelectedImages);
             });
         }
 

@@ -38,6 +38,10 @@ namespace MyPhotoIndex.Tests
         public void TheStartUpUpgradesAndOpensTheCatalogueInTheMainWindowWithThePluginsLoaded()
         {
             DataAccessProvider.Instance.SetDbVersionNumber(0);
+            MyPhotoIndexDataSet.ImagesDataTable images = new MyPhotoIndexDataSet.ImagesDataTable();
+            AddPicture(images, Path.Combine(m_folder, "d"));
+            DataAccessProvider.Instance.UpdateDataTable(images, false, true);
+            m_ids.Add((int)images.Rows[0]["Id"]);
             int effectsBefore = Manager.GetPlugins<ISlideShowEffectPlugin>().Count;
             WithMainWindow(delegate(Form main)
             {
@@ -55,7 +59,7 @@ namespace MyPhotoIndex.Tests
                 MyPhotoIndexThumbnailViewer grid = (MyPhotoIndexThumbnailViewer)Field(main, "photoThumbViewer1");
                 Assert.Same(context.ImageCollection, grid.ImageList);
                 Assert.Equal(m_ids, Ids(grid.ImageList).OrderBy(id => id));
-                Assert.EndsWith(" 3", ((ToolStripItem)Field(main, "ImageCountLabel")).Text);
+                Assert.EndsWith(" 4", ((ToolStripItem)Field(main, "ImageCountLabel")).Text);
                 Assert.Equal(CATALOGUEVERSION, DataAccessProvider.Instance.GetDbVersionNumber());
 
                 ((ToolStripMenuItem)main.MainMenuStrip.Items[0]).DropDownItems["exitToolStripMenuItem"].PerformClick();

@@ -5,8 +5,10 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -166,16 +168,19 @@ namespace MyPhotoIndex.Tests
         }
 
         /// <summary>
-        /// Runs the update service stand-in on a free port as the web proxy.
+        /// Runs the update service stand-in on a free port as the web proxy, with its certificate
+        /// beside the versions file trusted, and checks that the calls came over TLS.
         /// </summary>
         private static void WithUpdateService(string versions, Action test)
         {
             int port = FreePort();
             string script = Path.Combine(TestFolders.ProgramFolder, "..", "stubs", "updateservice", "updateservice.py");
-            ProcessStartInfo startInfo = new ProcessStartInfo("python3", string.Format("\"{0}\" --port {1} --versions \"{2}\"", script, port, versions));
+            string cert = Path.Combine(Path.GetDirectoryName(versions), "cert.pem");
+            ProcessStartInfo startInfo = new ProcessStartInfo("python3", string.Format("\"{0}\" --port {1} --versions \"{2}\" --cert \"{3}\"", script, port, versions, cert));
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardError = true;
             IWebProxy proxy = WebRequest.DefaultWebProxy;
+            bool tls = false;
             using (Process standIn = Process.Start(startInfo))
             {
                 try
@@ -186,11 +191,18 @@ namespace MyPhotoIndex.Tests
                         Thread.Sleep(100);
                     }
                     WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", port);
+                    ServicePointManager.ServerCertificateValidationCallback = delegate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
+                    {
+                        tls = true;
+                        return certificate.GetCertHashString() == new X509Certificate(cert).GetCertHashString();
+                    };
                     test();
+                    Assert.True(tls);
                 }
                 finally
                 {
                     WebRequest.DefaultWebProxy = proxy;
+                    ServicePointManager.ServerCertificateValidationCallback = null;
                     standIn.Kill();
                     standIn.WaitForExit();
                 }

@@ -164,6 +164,7 @@ namespace MyPhotoIndex.Tests
                 form.Show();
                 ListView list = (ListView)Field(form, "categoriesListView");
                 Call(form, "categoriesListView_AfterLabelEdit", list, new LabelEditEventArgs(2, " Holidays "));
+                Call(form, "categoriesListView_AfterLabelEdit", list, new LabelEditEventArgs(2, "  "));
                 form.Dispose();
                 ImageCategoryCollection stored = new ImageCategoryCollection();
                 stored.Load(DataAccessProvider.Instance);

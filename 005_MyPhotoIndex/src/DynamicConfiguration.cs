@@ -80,7 +80,7 @@ namespace MyPhotoIndex
             }
             catch (Exception error)
             {
-                string message = error.Message;
+                Utilities.Logger.Log(error);
             }
         }
 

@@ -41,9 +41,9 @@ namespace MyPhotoIndex
         {
             ListView lw = sender as ListView;
 
-            // A null Label means the edit ended with no new text. An empty one is refused and the
-            // old text stays.
-            if ( string.IsNullOrEmpty( e.Label ) )
+            // A null Label means the edit ended with no new text. An empty or blank one is refused
+            // and the old text stays.
+            if ( string.IsNullOrWhiteSpace( e.Label ) )
             {
                 e.CancelEdit = true;
                 return;

@@ -211,16 +211,16 @@ namespace MyPhotoIndex
         [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.LinkDemand, Flags = System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            // Ctrl with the main plus or minus key is matched by bit mask, so other modifiers may
-            // also be held. The keypad keys below are matched exactly, without modifiers.
-            // Returning true stops the key from reaching the focused control.
-            if ((keyData & Keys.Oemplus) == Keys.Oemplus &&
+            // Ctrl with the main plus or minus key is matched on the key code and the Ctrl bit, so
+            // other modifiers may also be held. The keypad keys below are matched exactly, without
+            // modifiers. Returning true stops the key from reaching the focused control.
+            if ((keyData & Keys.KeyCode) == Keys.Oemplus &&
                 (keyData & Keys.Control) == Keys.Control)
             {
                 ZoomIn();
                 return true;
             }
-            if ((keyData & Keys.OemMinus) == Keys.OemMinus &&
+            if ((keyData & Keys.KeyCode) == Keys.OemMinus &&
                 (keyData & Keys.Control) == Keys.Control)
             {
                 ZoomOut();
@@ -251,8 +251,11 @@ namespace MyPhotoIndex
                     break;
                 case Keys.Space:
                     // SingleSelection is set in the designer, so index 0 is the one selected
-                    // picture.
-                    myPhotoIndexThumbnailViewer1.ToggleChecked(myPhotoIndexThumbnailViewer1.SelectedImages[0]);
+                    // picture, when there is one.
+                    if (myPhotoIndexThumbnailViewer1.SelectedImages.Count > 0)
+                    {
+                        myPhotoIndexThumbnailViewer1.ToggleChecked(myPhotoIndexThumbnailViewer1.SelectedImages[0]);
+                    }
                     break;
             }
         }
@@ -323,22 +326,26 @@ namespace MyPhotoIndex
                 // the new picture.
                 Image temp = provider.LoadImage(data);
 
-                if (m_image != null)
-                {
-                    // The outgoing picture is copied at the size it was drawn, so the transition
-                    // effect can still paint it within m_oldBounds. This copy must happen before
-                    // m_image is disposed.
-                    m_oldImage = new Bitmap(m_image, m_imageDrawSize.Width, m_imageDrawSize.Height);
-                    m_image.Dispose();
-                    m_image = null;
-                }
-
-                m_image = temp;
                 // m_valid is cleared in OnClosing. Once the form is closing, the loaded picture is
-                // not marshalled back to it.
+                // not marshalled back to it. The pictures are swapped on the UI thread, the one
+                // that paints m_image.
                 if (m_valid)
                 {
-                    Invoke(new ThreadStart(ImageChanged));
+                    Invoke(new ThreadStart(delegate
+                    {
+                        if (m_image != null)
+                        {
+                            // The outgoing picture is copied at the size it was drawn, so the
+                            // transition effect can still paint it within m_oldBounds. This copy
+                            // must happen before m_image is disposed.
+                            m_oldImage = new Bitmap(m_image, m_imageDrawSize.Width, m_imageDrawSize.Height);
+                            m_image.Dispose();
+                            m_image = null;
+                        }
+
+                        m_image = temp;
+                        ImageChanged();
+                    }));
                 }
             }
         }
@@ -393,7 +400,7 @@ namespace MyPhotoIndex
                 {
                     ReadOnlyCollection<ISlideShowEffectPlugin> effects = MyPhotoIndex.Plugins.Manager.GetPlugins<ISlideShowEffectPlugin>();
                     // Transform draws straight onto the picture box window. Without a chosen
-                    // effect, a refresh repaints through pictureBox1_Paint.
+                    // effect, or with no effects, a refresh repaints through pictureBox1_Paint.
                     if (effects.Count > 0)
                     {
                         ISlideShowEffectPlugin currentEffect = m_toolstrip.Effect;
@@ -405,6 +412,10 @@ namespace MyPhotoIndex
                         {
                             pictureBox1.Refresh();
                         }
+                    }
+                    else
+                    {
+                        pictureBox1.Refresh();
                     }
                 }                
             }

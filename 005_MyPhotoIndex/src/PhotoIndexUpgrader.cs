@@ -55,8 +55,8 @@ namespace MyPhotoIndex
                         int indexId = reader.GetInt32(0);
                         string imagePath = reader.GetString(2);
                         // Strips the leading dot so the extension can key the provider lookup,
-                        // e.g. "a.jpg" gives "jpg".
-                        string extension = Path.GetExtension(imagePath).Remove(0, 1);
+                        // e.g. "a.jpg" gives "jpg"; a path without one gives "" and no provider.
+                        string extension = Path.GetExtension(imagePath).TrimStart('.');
                         MyPhotoIndex.Interfaces.ImageFormatProviders.IImageFormatProvider provider = MyPhotoIndex.Plugins.ImageFormatProviders.ImageFormatProviders.Default[extension];
 
                         try

@@ -79,10 +79,14 @@ namespace MyPhotoIndex
             tableLayoutPanel1.RowStyles.Add( new RowStyle( SizeType.AutoSize, 20 ) );
 
             // Old controls are removed and disposed before rebuilding. Otherwise each refresh
-            // would add another set of rows.
+            // would add another set of rows. The labels' fonts are their own, made below.
             foreach ( Control c in m_tempControls )
             {
                 tableLayoutPanel1.Controls.Remove( c );
+                if ( c is Label )
+                {
+                    c.Font.Dispose();
+                }
                 c.Dispose();
             }
 

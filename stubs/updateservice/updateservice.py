@@ -1,12 +1,14 @@
 #!/usr/bin/env python3
-# Stand-in for the update service (http://update.photoupdates.example/Updateservice.asmx, SOAP
+# Stand-in for the update service (https://update.photoupdates.example/Updateservice.asmx, SOAP
 # 1.1, operation ChaeckForUpdates), as 005's VersionChecker calls it through
 # UpdateCheckServiceProxy.UpdateService. It runs as the program's web proxy on 127.0.0.1
-# (http_proxy=http://127.0.0.1:PORT), so the program keeps the service's URL. It answers from a
+# (http_proxy=http://127.0.0.1:PORT), so the program keeps the service's URL: it ends the https
+# tunnel itself, with a self-signed certificate for the service's host that it makes with openssl
+# at its first start (--cert; the key beside it) and that the program must trust. It answers from a
 # version list, read again at each call: one line per release, "PRODUCTID VERSION DOWNLOADURL",
 # with "beta" at the end for a beta. A product whose highest listed version is above the one the
 # program sends gets UpdateAvailable true with that release; otherwise false.
-import argparse, html
+import argparse, html, os, ssl, subprocess
 import xml.etree.ElementTree as ET
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit
@@ -39,6 +41,14 @@ def update_info(product, version):
 
 
 class Handler(BaseHTTPRequestHandler):
+    def do_CONNECT(self):
+        self.send_response(200, 'Connection established')
+        self.end_headers()
+        self.connection = tls.wrap_socket(self.connection, server_side=True)
+        self.rfile = self.connection.makefile('rb')
+        self.wfile = self.connection.makefile('wb')
+        self.close_connection = False
+
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get('Content-Length', 0)))
         if not urlsplit(self.path).path.lower().endswith('/updateservice.asmx'):
@@ -63,5 +73,12 @@ class Handler(BaseHTTPRequestHandler):
 parser = argparse.ArgumentParser(description='Update service stand-in; set http_proxy=http://127.0.0.1:PORT for the program.')
 parser.add_argument('--port', type=int, default=8087)
 parser.add_argument('--versions', required=True, help='file of releases: PRODUCTID VERSION DOWNLOADURL [beta]')
+parser.add_argument('--cert', default='/tmp/updateservice-cert.pem', help='the TLS certificate (PEM), made if missing; its key is FILE.key')
 args = parser.parse_args()
+if not os.path.exists(args.cert):
+    subprocess.run(['openssl', 'req', '-x509', '-newkey', 'rsa:2048', '-nodes', '-days', '3650', '-subj', '/CN=update.photoupdates.example',
+                    '-addext', 'subjectAltName=DNS:update.photoupdates.example', '-keyout', args.cert + '.key', '-out', args.cert],
+                   check=True, capture_output=True)
+tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+tls.load_cert_chain(args.cert, args.cert + '.key')
 ThreadingHTTPServer(('127.0.0.1', args.port), Handler).serve_forever()

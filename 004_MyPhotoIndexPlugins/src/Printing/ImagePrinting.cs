@@ -92,7 +92,7 @@ namespace MyPhotoIndex.Plugins.Printing
             {
                 // Offset - Turning this into a pure unit converter
                 pageOffsetLeft = (int)((printRect.Left * e.Graphics.DpiX) / 100.0f);
-                pageOffsetTop = (int)((printRect.Top * e.Graphics.DpiX) / 100.0f);
+                pageOffsetTop = (int)((printRect.Top * e.Graphics.DpiY) / 100.0f);
             }
 
             // With 10 images and 8 per page, the first page takes 8 and the second takes 2. An

@@ -19,7 +19,7 @@ namespace MyPhotoIndex.UpdateCheckServiceProxy {
         
         /// <remarks/>
         public UpdateService() {
-            this.Url = "http://update.photoupdates.example/Updateservice.asmx";
+            this.Url = "https://update.photoupdates.example/Updateservice.asmx";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -138,6 +138,7 @@ namespace MyPhotoIndex.Wizards.Import
             if (e.Error != null)
             {
                 Logger.Log(e.Error);
+                ApplicationAlert.Show(e.Error.Message, MyPhotoIndex.Resources.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             EnableButtons();
             NextButtonClick(this, EventArgs.Empty);

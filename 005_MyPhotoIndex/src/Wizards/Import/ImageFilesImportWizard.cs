@@ -322,10 +322,16 @@ namespace MyPhotoIndex.Wizards.Import
 
         /// <summary>
         /// Runs on the UI thread because the worker was started from it. It moves on to Finish
-        /// whether the import ended normally or was stopped by the user.
+        /// whether the import ended normally or was stopped by the user; an import that failed
+        /// is shown to the user first.
         /// </summary>
         private void bw_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                Logger.Log(e.Error);
+                ApplicationAlert.Show(e.Error.Message, MyPhotoIndex.Resources.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
             m_isImporterRunning = false;
             this.Cursor = Cursors.Arrow;
             EnableButtons();
@@ -683,6 +689,14 @@ namespace MyPhotoIndex.Wizards.Import
                 if (components != null)
                 {
                     components.Dispose();
+                }
+                if (m_imageCollection != null)
+                {
+                    m_imageCollection.Dispose();
+                }
+                if (pictureBox1.Image != null)
+                {
+                    pictureBox1.Image.Dispose();
                 }
             }
             base.Dispose(disposing);
