@@ -87,6 +87,16 @@ namespace MyPhotoIndex.Tests
             }
         }
 
+        [Fact]
+        public void TheProgressWindowMayBeDisposedAgainAfterItClosed()
+        {
+            AsyncProgressForm progress = new AsyncProgressForm(null, "Upgrading", null, 2);
+            progress.Increment("First");
+            progress.Dispose();
+            progress.Dispose();
+            Assert.True(progress.IsDisposed);
+        }
+
         private class TestImageCollection : IImageCollection
         {
             private List<IImageData> m_images = new List<IImageData>();

@@ -143,8 +143,9 @@ namespace MyPhotoIndex.Controls
             thread.Start(parameters);
 
             // Blocks, pumping the caller's messages every 10 ms, until the form reports it is
-            // visible. After that, m_form can be invoked.
-            while (!m_formVisible)
+            // visible, or until the dialog thread has ended without showing it. Once it is
+            // visible, m_form can be invoked.
+            while (!m_formVisible && thread.IsAlive)
             {
                 System.Threading.Thread.Sleep(10);
                 System.Windows.Forms.Application.DoEvents();
@@ -169,10 +170,11 @@ namespace MyPhotoIndex.Controls
             {
                 Logger.Log(ex);
             }
-            // Runs once ShowDialog returns, even after an exception. Dispose waits for
-            // m_formClosed.
-            m_formClosed = true;
+            // Runs once ShowDialog returns, even after an exception: the form is released on its
+            // own thread. Dispose waits for m_formClosed.
+            m_form.Dispose();
             m_formVisible = false;
+            m_formClosed = true;
         }
 
         void m_form_Deactivate(object sender, EventArgs e)
@@ -251,6 +253,11 @@ namespace MyPhotoIndex.Controls
         public void Dispose()
         {
             m_isDisposed = true;
+            // A dialog that has already closed has nothing to close or wait for.
+            if (!m_formVisible)
+            {
+                return;
+            }
             // Cleared before closing so the loop below ends only when the dialog thread has left
             // ShowDialog. The wait does not pump the caller's messages.
             m_formClosed = false;
