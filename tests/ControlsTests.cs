@@ -8,6 +8,7 @@ using MyPhotoIndex.Interfaces.ImageFormatProviders;
 using MyPhotoIndex.Interfaces.Imaging;
 using MyPhotoIndex.Interfaces.Tagging;
 using Xunit;
+using static MyPhotoIndex.Tests.TestProgram;
 
 namespace MyPhotoIndex.Tests
 {
@@ -84,6 +85,29 @@ namespace MyPhotoIndex.Tests
 
                 tree.UncheckAll();
                 Assert.Empty(tree.GetCheckedNodes());
+            }
+        }
+
+        /// <summary>
+        /// The date popup is laid out once the box has a parent, also when its place and size were
+        /// set before: the calendars side by side and the Ok button inside the popup.
+        /// </summary>
+        [Fact]
+        public void TheDatePopupIsLaidOutForItsOwnSize()
+        {
+            using (Form form = new Form())
+            using (AutoCompleteTextBox box = new AutoCompleteTextBox())
+            {
+                box.Location = new Point(10, 10);
+                box.Size = new Size(120, 20);
+                form.Controls.Add(box);
+                Form popup = (Form)Field(box, "m_helperForm");
+                Control from = (Control)Field(box, "m_datePickerFrom");
+                Control to = (Control)Field(box, "m_datePickerTo");
+                Control ok = (Control)Field(box, "m_helperButton");
+                Assert.Equal(190, popup.Height);
+                Assert.True(to.Left >= from.Right && to.Right <= popup.Width, to.Bounds + " " + popup.Size);
+                Assert.True(ok.Bottom <= popup.Height && ok.Right <= popup.Width, ok.Bounds + " " + popup.Size);
             }
         }
 

@@ -95,9 +95,12 @@ namespace MyPhotoIndex.Controls
 
         public AutoCompleteTextBox()
         {
-            // The brush is static and each constructor replaces it, so every instance clears the
-            // icon area with the BackColor of the most recently constructed box.
-            ms_clearBrush = new SolidBrush(BackColor);
+            // The brush is static and made by the first constructor only, so every instance clears
+            // the icon area with the BackColor of the first box.
+            if (ms_clearBrush == null)
+            {
+                ms_clearBrush = new SolidBrush(BackColor);
+            }
             // Same collection as AutoCompleteCustomSource, so values added there feed the popup
             // filter.
             m_values = this.AutoCompleteCustomSource;
@@ -121,6 +124,7 @@ namespace MyPhotoIndex.Controls
             Leave += new EventHandler(AutoCompleteTextBox_Leave);
             SizeChanged += new EventHandler(AutoCompleteTextBox_SizeChanged);
             LocationChanged += new EventHandler(AutoCompleteTextBox_LocationChanged);
+            ParentChanged += new EventHandler(AutoCompleteTextBox_ParentChanged);
 
             Margin =  new Padding(Margin.Left, Margin.Top, Margin.Right + 20, Margin.Bottom);
 
@@ -134,7 +138,7 @@ namespace MyPhotoIndex.Controls
             m_datePickerFrom.DateSelected += new DateRangeEventHandler(m_datePicker_DateSelected);
             m_helperForm.Controls.Add(m_datePickerFrom);
             // The helper form still has its default width here; SetHelperFormDims places this
-            // calendar again once the box moves or resizes.
+            // calendar again once the box gets a parent, moves or resizes.
             m_datePickerTo.Left = m_helperForm.Width - m_datePickerTo.Width - 4;
             m_datePickerTo.Height = 180;
             m_datePickerTo.DateSelected += new DateRangeEventHandler(m_datePicker_DateSelected);
@@ -199,6 +203,11 @@ namespace MyPhotoIndex.Controls
         }
 
         void AutoCompleteTextBox_SizeChanged(object sender, EventArgs e)
+        {
+            SetHelperFormDims();
+        }
+
+        void AutoCompleteTextBox_ParentChanged(object sender, EventArgs e)
         {
             SetHelperFormDims();
         }
@@ -475,8 +484,11 @@ namespace MyPhotoIndex.Controls
                 return;
             }
 
-            // Children are placed against the form's size as it is before the resize at the end of
-            // this method.
+            // Both calendars plus 30 pixels, for the 4-pixel side margins and the gap between
+            // them. The children below are placed against this size.
+            m_helperForm.Width = m_datePickerFrom.Width + m_datePickerTo.Width +  30;
+            m_helperForm.Height = 190;
+
             m_datePickerTo.Left = m_helperForm.Width - m_datePickerTo.Width - 4;
             m_datePickerTo.Top = 4;
 
@@ -491,11 +503,18 @@ namespace MyPhotoIndex.Controls
             m_helperButton.Left = m_helperForm.Width - m_helperButton.Width - 5;
             m_helperButton.Top = m_helperForm.Height - m_helperButton.Height - 5 - m_helperButton.Padding.Bottom;
 
-            // Both calendars plus 30 pixels, for the 4-pixel side margins and the gap between
-            // them.
-            m_helperForm.Width = m_datePickerFrom.Width + m_datePickerTo.Width +  30;
-            m_helperForm.Height = 190;
             m_helperForm.Invalidate();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_listForm.Dispose();
+                m_helperForm.Dispose();
+                m_selectedBrush.Dispose();
+            }
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

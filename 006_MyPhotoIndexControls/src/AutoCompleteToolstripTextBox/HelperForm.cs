@@ -15,7 +15,10 @@ namespace MyPhotoIndex.Controls.AutoCompleteToolstripTextBox
 
         public HelperForm()
         {
-            ms_borderPen = new Pen(Color.Black);
+            if (ms_borderPen == null)
+            {
+                ms_borderPen = new Pen(Color.Black);
+            }
         }
 
         /// <summary>
