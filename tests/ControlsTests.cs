@@ -88,6 +88,31 @@ namespace MyPhotoIndex.Tests
             }
         }
 
+        [Fact]
+        public void ACheckBoxIsHitOnlyWhileItIsShownAlsoBesideTheInfoIcons()
+        {
+            using (MyPhotoIndexThumbnailViewer viewer = new MyPhotoIndexThumbnailViewer())
+            using (Bitmap bitmap = new Bitmap(400, 200))
+            {
+                viewer.Size = bitmap.Size;
+                viewer.ImageColumns = 3;
+                viewer.ShowDetails = true;
+                viewer.UseCheckBoxes = true;
+                viewer.ShowInfoIcons = true;
+                viewer.ImageList = new TestImageCollection(11);
+                Thumbnail thumbnail = ((List<Thumbnail>)Field(viewer, "m_thumbnails"))[0];
+                viewer.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                Rectangle box = (Rectangle)Field(thumbnail, "m_checkBoxRect");
+                Point center = new Point(box.X + box.Width / 2, box.Y + box.Height / 2);
+                Assert.Equal(ThumbnailIcon.CheckBox, thumbnail.GetThumbnailIconFromMousePos(center));
+
+                viewer.UseCheckBoxes = false;
+                viewer.ShowInfoIcons = false;
+                viewer.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                Assert.Equal(ThumbnailIcon.Invalid, thumbnail.GetThumbnailIconFromMousePos(center));
+            }
+        }
+
         /// <summary>
         /// The date popup is laid out once the box has a parent, also when its place and size were
         /// set before: the calendars side by side and the Ok button inside the popup.

@@ -499,16 +499,16 @@ namespace MyPhotoIndex.Controls
 
         /// <summary>
         /// Mirrors DrawInfoIcons' layout using the areas from the last paint. Where areas overlap,
-        /// the earlier check wins. For example, play wins over stop.
+        /// the earlier check wins. For example, the check box wins over the icons, and play wins
+        /// over stop.
         /// </summary>
         public ThumbnailIcon GetThumbnailIconFromMousePos(Point mousePosition)
         {
-            // Without info icons only the checkbox area is tested.
+            if (m_showCheckBoxes && m_checkBoxRect.Contains(mousePosition))
+                return ThumbnailIcon.CheckBox;
+
             if (!m_showInfoIcons)
 			{
-                if (m_checkBoxRect.Contains(mousePosition))
-                    return ThumbnailIcon.CheckBox;
-
                 return ThumbnailIcon.Invalid;
 			}
 				
