@@ -113,6 +113,51 @@ namespace MyPhotoIndex.Tests
             }
         }
 
+        [Fact]
+        public void TheDateSorterPassesOverNodesWithoutAnImageTag()
+        {
+            TreeNode parent = new TreeNode("Trips");
+            TreeNode later = parent.Nodes.Add("Rome");
+            later.Tag = new TestTag(1, "Rome", 0) { ReferenceDate = new DateTime(2008, 5, 1) };
+            TreeNode earlier = parent.Nodes.Add("Paris");
+            earlier.Tag = new TestTag(2, "Paris", 1) { ReferenceDate = new DateTime(2007, 5, 1) };
+            TreeNode untagged = parent.Nodes.Add("Other");
+            untagged.Tag = "Other";
+
+            TagTreeDateSorter sorter = new TagTreeDateSorter(parent);
+            Assert.Equal(1, sorter.Compare(later, earlier));
+            Assert.Equal(0, sorter.Compare(later, untagged));
+            Assert.Equal(0, sorter.Compare(parent.Nodes.Add("None"), earlier));
+        }
+
+        [Fact]
+        public void DraggingAtTheTagTreesBottomScrollsToItsLastPosition()
+        {
+            List<IImageTag> tags = new List<IImageTag>();
+            for (int i = 0; i < 30; i++)
+            {
+                tags.Add(new TestTag(i + 1, "Tag " + (i + 100), 0));
+            }
+            using (Form form = new Form())
+            using (MyPhotoIndex.Controls.TreeView tree = new MyPhotoIndex.Controls.TreeView())
+            {
+                form.StartPosition = FormStartPosition.Manual;
+                form.Location = new Point(100, 100);
+                tree.Dock = DockStyle.Fill;
+                form.Controls.Add(tree);
+                form.Show();
+                tree.Load(new TestTagCollection(tags.ToArray()));
+                int maximum = ((MyPhotoIndexScrollBar)Field(tree, "myPhotoIndexScrollBar1")).Maximum;
+                Assert.True(maximum > 1);
+                tree.ScrollOffset = maximum - 1;
+
+                Cursor.Position = tree.PointToScreen(new Point(20, tree.Height - 5));
+                typeof(MyPhotoIndex.Controls.TreeView).GetMethod("DragScroll", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tree, new object[] { null });
+                Assert.Equal(maximum, tree.ScrollOffset);
+            }
+        }
+
         /// <summary>
         /// The date popup is laid out once the box has a parent, also when its place and size were
         /// set before: the calendars side by side and the Ok button inside the popup.

@@ -42,13 +42,14 @@ namespace MyPhotoIndex.Controls {
         #region IComparer members
         /// <summary>
         /// Orders only children of the node given at construction, by ascending ReferenceDate;
-        /// every other pair compares as equal.
+        /// every other pair, and a node without an image tag, compares as equal.
         /// </summary>
         public System.Int32 Compare(TreeNode x, TreeNode y) {
             if (x.Parent != m_node) { return 0; }
                                    
             IImageTag imageTag1 = x.Tag as IImageTag;
             IImageTag imageTag2 = y.Tag as IImageTag;
+            if (imageTag1 == null || imageTag2 == null) { return 0; }
 
             return DateTime.Compare(imageTag1.ReferenceDate, imageTag2.ReferenceDate);
         }

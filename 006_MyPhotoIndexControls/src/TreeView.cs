@@ -236,9 +236,9 @@ namespace MyPhotoIndex.Controls
             // holding the cursor in a band keeps scrolling for as long as those events arrive.
             if (point.Y + 20 > this.Height)
             {
-                // Downward stepping halts once the next value would reach Maximum, so dragging
-                // stops one unit before the last position the wheel can reach.
-                if (val + 1 >=
+                // Downward stepping is allowed up to Maximum itself, the last position the wheel
+                // can reach.
+                if (val + 1 >
                     this.myPhotoIndexScrollBar1.Maximum)
                 {
                     return;
