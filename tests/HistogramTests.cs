@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
@@ -63,6 +64,19 @@ namespace MyPhotoIndex.Tests
                 }
             }
             return bars;
+        }
+
+        [Fact]
+        public void ChangingTheTypeBeforeAnySelectionShowsTheNoImageNotice()
+        {
+            Type formType = typeof(HistogramProcessor).Assembly.GetType("MyPhotoIndex.Plugins.Histogram.HistogramForm");
+            using (Form form = (Form)Activator.CreateInstance(formType, new object[] { null }))
+            {
+                form.Show();
+                form.Controls.OfType<ComboBox>().Single().SelectedIndex = 1;
+                Assert.NotNull(form.Controls.OfType<PictureBox>().Single().Image);
+                formType.GetMethod("CloseForm").Invoke(form, null);
+            }
         }
 
         [Fact]

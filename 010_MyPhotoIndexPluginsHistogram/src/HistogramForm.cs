@@ -124,12 +124,13 @@ namespace MyPhotoIndex.Plugins.Histogram
                 }
                 pictureBox1.Image = null;
             }
-            // Only a single selected photo is drawn. Several photos or none show a notice instead.
-            if (m_selectedImages.Count > 1)
+            // Only a single selected photo is drawn. Several photos or none (also before any
+            // selection was passed in) show a notice instead.
+            if (m_selectedImages != null && m_selectedImages.Count > 1)
             {
                 pictureBox1.Image = ms_mutipleimages_notice;
             }
-            else if (m_selectedImages.Count == 0)
+            else if (m_selectedImages == null || m_selectedImages.Count == 0)
             {
                 pictureBox1.Image = ms_no_image_notice;
             }
@@ -146,7 +147,9 @@ namespace MyPhotoIndex.Plugins.Histogram
                 element.ThumbnailReferences--;
 
                 calculator.setImage(toCalculate);
+                toCalculate.Dispose();
                 pictureBox1.Image = calculator.CalculateHistogram((HistogramType)HistogramTypeComboBox.SelectedValue);
+                calculator.Dispose();
             }
         }
     }

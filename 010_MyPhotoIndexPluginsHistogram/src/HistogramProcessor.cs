@@ -16,9 +16,17 @@ namespace MyPhotoIndex.Plugins.Histogram
     /// Builds a 256-bin histogram of one channel or of luminosity, and renders it as a bar chart
     /// bitmap.
     /// </summary>
-    public class HistogramProcessor
+    public class HistogramProcessor : IDisposable
     {
         private Bitmap bmpimg;
+
+        /// <summary>
+        /// Releases the clone that setImage made.
+        /// </summary>
+        public void Dispose()
+        {
+            bmpimg.Dispose();
+        }
 
         public void setImage(System.Drawing.Image bmp)
         {
