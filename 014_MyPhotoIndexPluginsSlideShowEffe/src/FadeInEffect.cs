@@ -78,6 +78,7 @@ namespace MyPhotoIndex.Plugins.SlideShowEffects
                          );
                 }
             }
+            ImageAttributes.Dispose();
         }
 
         public string Description
