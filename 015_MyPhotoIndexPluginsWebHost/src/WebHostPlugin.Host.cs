@@ -235,11 +235,13 @@ namespace MyPhotoIndex.Plugins.WebHost
 
             m_listenerThread = new System.Threading.Thread(ListnerThreadProc);
 
+            // Set before the thread starts: its loop runs while the flag is set, and a failed
+            // start clears it again.
+            IsRunning = true;
+
             m_listenerThread.Start();
 
             m_stats.Start();
-
-            IsRunning = true;
         }
 
         public void ProcessRequest()

@@ -40,7 +40,9 @@ namespace MyPhotoIndex.Plugins.WebHost.VirtualPages
                         string redirectUrl = Request.QueryString["src"];
                         redirectUrl = HttpUtility.UrlDecode(redirectUrl);
 
-                        Response.Redirect(redirectUrl);
+                        // Only to an address of this host: anyone can write the link that carries src.
+                        Uri redirectUri = new Uri(Request.Url, redirectUrl);
+                        Response.Redirect(redirectUri.GetLeftPart(UriPartial.Authority) == Request.Url.GetLeftPart(UriPartial.Authority) ? redirectUri.AbsoluteUri : "/");
                     }
                 }
             }
