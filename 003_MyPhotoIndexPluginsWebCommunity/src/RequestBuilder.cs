@@ -86,7 +86,7 @@ namespace MyPhotoIndex.Plugins.WebCommunity
 			// Part1 - Crate the body message
 
 			// Add just the first part of this param, since we will write the file data directly to the Stream
-			string boundary = new Guid().ToString("D");
+			string boundary = Guid.NewGuid().ToString("D");
 			var header = new StringBuilder(1024);
 			foreach (var item in this)
 			{
@@ -125,7 +125,7 @@ namespace MyPhotoIndex.Plugins.WebCommunity
 			header.Append("\r\n\r\n");
 
 			string strHeader = header.ToString();
-			string strFooter = "\r\n--" + boundary;
+			string strFooter = "\r\n--" + boundary + "--\r\n";
 
 			// Part2 - Calculate the total file length, and add it to the request
 			byte[] headerData = System.Text.Encoding.UTF8.GetBytes(strHeader);

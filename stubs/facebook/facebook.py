@@ -1,11 +1,12 @@
 #!/usr/bin/env python3
-# Stand-in for Facebook's old REST service (http://api.facebook.com/bestserver.php) and its login
-# page (http://www.facebook.com/login.php), as the Facebook share plug-in (012) calls them. It runs
+# Stand-in for Facebook's old REST service (https://api.facebook.com/bestserver.php) and its login
+# page (https://www.facebook.com/login.php), as the Facebook share plug-in (012) calls them. It runs
 # as the program's web proxy on 127.0.0.1 (http_proxy=http://127.0.0.1:PORT), so the plug-in keeps
-# its Facebook URLs. It checks each call's sig (MD5 of the sorted key=value pairs and the secret,
+# its Facebook URLs: it answers CONNECT and serves the tunnel with TLS, with a certificate for both
+# hosts that it makes at its first start (DATA/cert.pem, DATA/key.pem). It checks each call's sig (MD5 of the sorted key=value pairs and the secret,
 # as Fb_API.RequestBuilder makes it), grants every sign-in itself, and keeps the albums and photos
 # in a folder: DATA/<aid>/name.txt, DATA/<aid>/<pid>.jpg, <pid>.caption.txt, <pid>.tags.txt.
-import argparse, hashlib, html, itertools, os, tempfile, threading, time, uuid
+import argparse, hashlib, html, itertools, os, ssl, subprocess, tempfile, threading, time, uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qsl, urlsplit
 
@@ -72,7 +73,7 @@ def call(method, p, photo):
         sessions[key] = secret
         return xml('auth_getSession_response', fields([('session_key', key), ('uid', UID), ('expires', '0'), ('secret', secret)]))
     if method == 'facebook.photos.getAlbums':
-        albums = ''.join('<album>%s</album>' % fields(album_fields(aid)) for aid in sorted(os.listdir(args.data)))
+        albums = ''.join('<album>%s</album>' % fields(album_fields(aid)) for aid in sorted(os.listdir(args.data)) if os.path.isdir(os.path.join(args.data, aid)))
         return '<?xml version="1.0" encoding="UTF-8"?><photos_getAlbums_response xmlns="%s" list="true">%s</photos_getAlbums_response>' % (NS, albums)
     if method == 'facebook.photos.createAlbum':
         return xml('photos_createAlbum_response', fields(album_fields(create_album(p['name']))))
@@ -134,6 +135,12 @@ class Handler(BaseHTTPRequestHandler):
         url = urlsplit(self.path)
         return (url.hostname or self.headers.get('Host', '').split(':')[0]), url
 
+    def do_CONNECT(self):
+        self.send_response(200)
+        self.end_headers()
+        Handler(tls.wrap_socket(self.connection, server_side=True), self.client_address, self.server)
+        self.close_connection = True
+
     def do_GET(self):
         host, url = self.target()
         if host == 'www.facebook.com' and url.path == '/login.php':
@@ -175,4 +182,11 @@ parser.add_argument('--secret', default='YOUR_APP_SECRET')
 parser.add_argument('--data', default=os.path.join(tempfile.gettempdir(), 'facebook-stand-in'))
 args = parser.parse_args()
 os.makedirs(args.data, exist_ok=True)
+cert, key = os.path.join(args.data, 'cert.pem'), os.path.join(args.data, 'key.pem')
+if not os.path.exists(cert):
+    subprocess.run(['openssl', 'req', '-x509', '-newkey', 'rsa:2048', '-nodes', '-days', '3650', '-keyout', key, '-out', cert,
+                    '-subj', '/CN=api.facebook.com', '-addext', 'subjectAltName=DNS:api.facebook.com,DNS:www.facebook.com'],
+                   check=True, stderr=subprocess.DEVNULL)
+tls = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+tls.load_cert_chain(cert, key)
 ThreadingHTTPServer(('127.0.0.1', args.port), Handler).serve_forever()

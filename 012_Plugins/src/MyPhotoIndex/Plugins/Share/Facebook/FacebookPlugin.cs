@@ -7,6 +7,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
+using MyPhotoIndex.Controls;
 using MyPhotoIndex.Interfaces;
 using MyPhotoIndex.Interfaces.ImageFormatProviders;
 using MyPhotoIndex.Interfaces.Imaging;
@@ -138,9 +139,15 @@ namespace MyPhotoIndex.Plugins.Share.Facebook
             // The dialog is shown from the thread-pool thread. TopMost and CenterScreen keep it
             // visible above the host window.
             DialogResult result = form.ShowDialog();
+            // AlbumId and NewAlbumName are plain fields, still readable after Dispose.
+            form.Dispose();
 
             if (result != DialogResult.OK)
             {
+                foreach (string fileName in fileLookup.Values)
+                {
+                    File.Delete(fileName);
+                }
                 m_applicationContext.ProcessProgress.Running = false;
                 return;
             }
@@ -216,17 +223,17 @@ namespace MyPhotoIndex.Plugins.Share.Facebook
                 }
 
                 uploader.Upload(fileName, comment, tags, albumId);
-
-                // The temp file is deleted only after a successful upload. If Upload throws, the
-                // JPEG stays in the temp folder.
-                File.Delete(fileName);
             }
             catch (Exception ex)
             {
                 Logger.Log(ex);
+                // The user is told which picture was not sent; the others are still sent.
+                ApplicationAlert.Show(Path.GetFileName(imageData.FileName) + Environment.NewLine + ex.Message, ToString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
+                // The temp file is deleted whether or not the upload succeeded.
+                File.Delete(fileName);
                 m_semaphore.Release();
             }
         }

@@ -14,8 +14,8 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
     /// </summary>
     public class Authentication
     {
-        private const string FACEBOOK_HTTP_URI = "http://api.facebook.com/bestserver.php";
-        private const string FACEBOOK_LOGIN_URI = "http://www.facebook.com/login.php?api_key={0}&v=1.0&auth_token={1}";
+        private const string FACEBOOK_HTTP_URI = "https://api.facebook.com/bestserver.php";
+        private const string FACEBOOK_LOGIN_URI = "https://www.facebook.com/login.php?api_key={0}&v=1.0&auth_token={1}";
         private string m_apiKey;
         private string m_secret;
         private string m_sessionKey;

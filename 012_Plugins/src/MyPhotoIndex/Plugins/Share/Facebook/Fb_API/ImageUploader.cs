@@ -12,7 +12,7 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
     /// </summary>
     public class ImageUploader
     {
-        private const string FACEBOOK_HTTP_URI = "http://api.facebook.com/bestserver.php";
+        private const string FACEBOOK_HTTP_URI = "https://api.facebook.com/bestserver.php";
         private Authentication m_authentication;
 
         public event EventHandler<ProgressEventArgs> ImageUploadEvent;

@@ -20,7 +20,7 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
 {
 	public class PhotoAlbums
 	{
-		private const string FACEBOOK_HTTP_URI = "http://api.facebook.com/bestserver.php";
+		private const string FACEBOOK_HTTP_URI = "https://api.facebook.com/bestserver.php";
 		private Authentication m_authentication;
 		
 		public PhotoAlbums(Authentication authentication)

@@ -62,8 +62,8 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
 
         private void InitializeMultiPartRequest(HttpWebRequest request)
         {
-            // new Guid() is the all-zero Guid, so the boundary is the same on every request.
-            string guid = new Guid().ToString("D");
+            // A new Guid for each request, so the boundary differs from request to request.
+            string guid = Guid.NewGuid().ToString("D");
             StringBuilder builder = new StringBuilder(1024);
 
             foreach (var item in this)
@@ -90,7 +90,7 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
             builder.Append("\r\n\r\n");
 
             string header = builder.ToString();
-            string footer = "\r\n--" + guid;
+            string footer = "\r\n--" + guid + "--\r\n";
             byte[] headerBytes = System.Text.Encoding.UTF8.GetBytes(header);
             byte[] footerBytes = System.Text.Encoding.UTF8.GetBytes(footer);
             request.ContentType = "multipart/form-data; boundary=" + guid;

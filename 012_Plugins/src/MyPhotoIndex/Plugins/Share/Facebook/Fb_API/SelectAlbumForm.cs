@@ -123,7 +123,8 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
                 return;
             }
             photos_getAlbums_responseAlbum theAlbum = (photos_getAlbums_responseAlbum)comboBox1.SelectedItem;
-            if (theAlbum != null)
+            // The selected album's room matters only when the photos go into it.
+            if (theAlbum != null && !CreateNewRadioButton.Checked)
             {
                 if (Convert.ToInt32(theAlbum.size) + m_numOfImages > 60)
                 {
@@ -228,7 +229,13 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
             {
                 foreach (string tag in m_tags)
                 {
-                    if (comboBox1.FindString(tag) == -1)
+                    // An album of the tag's name, not one whose name merely begins with it.
+                    bool exists = false;
+                    foreach (photos_getAlbums_responseAlbum album in comboBox1.Items)
+                    {
+                        exists = exists || string.Compare(album.name, tag, true) == 0;
+                    }
+                    if (!exists)
                     {
                         rbutton = new RadioButton();
                         rbutton.Text = tag;
@@ -272,7 +279,8 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
             bool t = false;
 
             photos_getAlbums_responseAlbum theAlbum = (photos_getAlbums_responseAlbum)comboBox1.SelectedItem;
-            if (theAlbum != null)
+            // The selected album's room matters only when the photos go into it.
+            if (theAlbum != null && !CreateNewRadioButton.Checked)
             {
                 if (Convert.ToInt32(theAlbum.size) + m_numOfImages > 60)
                 {
