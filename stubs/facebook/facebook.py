@@ -3,9 +3,10 @@
 # page (https://www.facebook.com/login.php), as the Facebook share plug-in (012) calls them. It runs
 # as the program's web proxy on 127.0.0.1 (http_proxy=http://127.0.0.1:PORT), so the plug-in keeps
 # its Facebook URLs: it answers CONNECT and serves the tunnel with TLS, with a certificate for both
-# hosts that it makes at its first start (DATA/cert.pem, DATA/key.pem). It checks each call's sig (MD5 of the sorted key=value pairs and the secret,
-# as Fb_API.RequestBuilder makes it), grants every sign-in itself, and keeps the albums and photos
-# in a folder: DATA/<aid>/name.txt, DATA/<aid>/<pid>.jpg, <pid>.caption.txt, <pid>.tags.txt.
+# hosts that it makes at its first start (DATA/cert.pem, DATA/key.pem). It checks each call's sig
+# (MD5 of the sorted key=value pairs and the secret, as Fb_API.RequestBuilder makes it), grants
+# every sign-in itself, and keeps the albums and photos in a folder: DATA/<aid>/name.txt,
+# DATA/<aid>/<pid>.jpg, <pid>.caption.txt, <pid>.tags.txt.
 import argparse, hashlib, html, itertools, os, ssl, subprocess, tempfile, threading, time, uuid
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qsl, urlsplit

@@ -42,12 +42,10 @@ def update_info(product, version):
 
 class Handler(BaseHTTPRequestHandler):
     def do_CONNECT(self):
-        self.send_response(200, 'Connection established')
+        self.send_response(200)
         self.end_headers()
-        self.connection = tls.wrap_socket(self.connection, server_side=True)
-        self.rfile = self.connection.makefile('rb')
-        self.wfile = self.connection.makefile('wb')
-        self.close_connection = False
+        Handler(tls.wrap_socket(self.connection, server_side=True), self.client_address, self.server)
+        self.close_connection = True
 
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get('Content-Length', 0)))
