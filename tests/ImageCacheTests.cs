@@ -91,5 +91,103 @@ namespace MyPhotoIndex.Tests
                 Assert.Equal(Bytes(100, 7), cache.Find(7));
             }
         }
+
+        [Fact]
+        public void ReindexGoesPastALeftOverTempFileAndAFailedOneKeepsTheCache()
+        {
+            string path = Path.Combine(m_folder, "thumbs.icf");
+            File.WriteAllText(Path.ChangeExtension(path, ".tmp"), "left over");
+            using (ImageCacheInstance cache = new ImageCacheInstance(path))
+            {
+                cache.Add(1, Bytes(300, 1));
+                cache.Reindex(null, null);
+                using (ImageCacheStream reading = cache.FindStream(1))
+                {
+                    // The open image keeps the file from being opened alone.
+                    Assert.ThrowsAny<IOException>(() => cache.Reindex(null, null));
+                }
+                cache.Add(2, Bytes(200, 2));
+                Assert.Equal(Bytes(300, 1), cache.Find(1));
+                Assert.Equal(Bytes(200, 2), cache.Find(2));
+            }
+        }
+
+        /// <summary>
+        /// Two live records of id 7, in the older layout (upgraded) and in the current one
+        /// (reindexed): the rewritten file has one, so a delete holds after a reload.
+        /// </summary>
+        [Fact]
+        public void AnIdRecordedTwiceIsRewrittenOnceSoItsDeleteHolds()
+        {
+            string old = Path.Combine(m_folder, "old.icf");
+            using (BinaryWriter writer = new BinaryWriter(File.Create(old)))
+            {
+                writer.Write(2);
+                writer.Write(7); writer.Write(36); writer.Write(100); writer.Write(100);
+                writer.Write(7); writer.Write(136); writer.Write(50); writer.Write(50);
+                writer.Write(Bytes(150, 7));
+            }
+            ImageCacheInstance.UpgradeCacheFile(old, null, null);
+
+            string current = Path.Combine(m_folder, "thumbs.icf");
+            long images = 8 + 20L * ImageCacheInstance.DEFAULT_MAX_IMAGES;
+            using (BinaryWriter writer = new BinaryWriter(File.Create(current)))
+            {
+                writer.Write(ImageCacheInstance.DEFAULT_MAX_IMAGES);
+                writer.Write(2);
+                writer.Write(7); writer.Write(images); writer.Write(100); writer.Write(100);
+                writer.Write(7); writer.Write(images + 100); writer.Write(50); writer.Write(50);
+                writer.Seek((int)images, SeekOrigin.Begin);
+                writer.Write(Bytes(150, 7));
+            }
+            using (ImageCacheInstance cache = new ImageCacheInstance(current))
+            {
+                cache.Reindex(null, null);
+            }
+
+            foreach (string path in new string[] { old, current })
+            {
+                using (ImageCacheInstance cache = new ImageCacheInstance(path))
+                {
+                    Assert.Equal(Bytes(100, 7), cache.Find(7));
+                    cache.Delete(7);
+                }
+                using (ImageCacheInstance cache = new ImageCacheInstance(path))
+                {
+                    Assert.Null(cache.Find(7));
+                }
+            }
+        }
+
+        [Fact]
+        public void ACorruptFileIsReplacedOrTheOpenFails()
+        {
+            string path = Path.Combine(m_folder, "thumbs.icf");
+            // The used record count is -1.
+            byte[] corrupt = new byte[] { 1, 0, 0, 0, 255, 255, 255, 255 };
+            File.WriteAllBytes(path, corrupt);
+            using (ImageCacheInstance cache = new ImageCacheInstance(path))
+            {
+                cache.Add(1, Bytes(300, 1));
+                Assert.Equal(Bytes(300, 1), cache.Find(1));
+            }
+            // The cache left no handle on the new file; one held alone keeps the next cache out.
+            using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.ThrowsAny<IOException>(() => new ImageCacheInstance(path));
+            }
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+
+            // The names it would be set aside under in the next seconds are taken.
+            File.WriteAllBytes(path, corrupt);
+            for (int i = 0; i < 5; i++)
+            {
+                DateTime time = DateTime.Now.AddSeconds(i);
+                File.WriteAllText(path + String.Format("{0}{1}{2}{3}{4}{5}", time.Year, time.Month, time.Day, time.Hour, time.Minute, time.Second) + ".old", "");
+            }
+            Assert.ThrowsAny<IOException>(() => new ImageCacheInstance(path));
+            Assert.Equal(corrupt, File.ReadAllBytes(path));
+        }
     }
 }

@@ -76,19 +76,21 @@ namespace MyPhotoIndex.ImageCache
                         File.Move(path, path + suffix + ".old");
                     }
                     CreateNewCacheFile(path);
+                    // Closed so that it is opened again below in the mode asked for.
+                    CloseCacheStreams();
                 }
                 catch
                 {
+                    // The corrupt file can't be set aside: it is not opened again.
+                    throw;
                 }
-                // The new file was already opened by CreateNewCacheFile; opening it again here
-                // replaces those streams.
                 OpenCacheStreams(readOnly);
             }
 
-            // The watcher is created but EnableRaisingEvents is never set, so Changed does not
-            // fire unless it is enabled elsewhere.
+            // Changes that another instance makes to the file reload the index.
             m_fileWatcher = new FileSystemWatcher(System.IO.Path.GetDirectoryName(m_path), System.IO.Path.GetFileName(m_path));
             m_fileWatcher.Changed += new FileSystemEventHandler(m_fileWatcher_Changed);
+            m_fileWatcher.EnableRaisingEvents = true;
 
             
         }
@@ -146,7 +148,7 @@ namespace MyPhotoIndex.ImageCache
                 BinaryReader sr = new BinaryReader(s);
                 BinaryWriter sw = new BinaryWriter(s);
 
-                using (FileStream temp = new FileStream(tmpFileName, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.None))
+                using (FileStream temp = new FileStream(tmpFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 {
                     temp.Position = 0;
                     BinaryWriter td = new BinaryWriter(temp);
@@ -174,11 +176,10 @@ namespace MyPhotoIndex.ImageCache
                         {
                             try
                             {
-                                ids.Add(id);
-                                // A duplicate id throws here after the id was already added to
-                                // ids. Only the first record for that id is kept in valid, and the
-                                // id appears twice in the list.
+                                // A duplicate id throws here before it is added to ids, so only
+                                // the first record for that id is kept.
                                 valid.Add(id, new ImageCacheRecord(id, position, size, originalSize));
+                                ids.Add(id);
                             }
                             catch
                             {
@@ -291,7 +292,10 @@ namespace MyPhotoIndex.ImageCache
 
         ~ImageCacheInstance()
         {
-            m_fileStream.Dispose();
+            if (null != m_fileStream)
+            {
+                m_fileStream.Dispose();
+            }
 
         }
 
@@ -301,10 +305,9 @@ namespace MyPhotoIndex.ImageCache
         /// </summary>
         private bool LoadIndex()
         {
-            // The clear runs outside the lock, so another thread can briefly see an empty index.
-            m_index.Clear();
             lock (m_syncRoot)
             {
+                m_index.Clear();
                 m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                 int totalRecords = m_reader.ReadInt32();
                 if (totalRecords > DEFAULT_MAX_IMAGES || totalRecords < 0)
@@ -360,6 +363,7 @@ namespace MyPhotoIndex.ImageCache
         /// </summary>
         public ImageCacheStream FindStream(int id)
         {
+            Stream stream = null;
             try
             {
                 int position = 0;
@@ -372,7 +376,7 @@ namespace MyPhotoIndex.ImageCache
                     }
                 }
 
-                Stream stream = new FileStream(m_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                stream = new FileStream(m_path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                 BinaryReader reader = new BinaryReader(stream);
 
                 stream.Position = position;
@@ -392,6 +396,10 @@ namespace MyPhotoIndex.ImageCache
             }
             catch
             {
+                if (null != stream)
+                {
+                    stream.Dispose();
+                }
             }
             return null;
         }
@@ -438,13 +446,14 @@ namespace MyPhotoIndex.ImageCache
         /// </summary>
         internal void Add(int id, byte[] data, bool checkIfExist)
         {
-            if (checkIfExist && IsExist(id))
-            {
-                Delete(id);
-            }
-
+            // Checked under the lock, so two threads adding the same id don't both skip the Delete.
             lock (m_syncRoot)
             {
+                if (checkIfExist && IsExist(id))
+                {
+                    Delete(id);
+                }
+
                 m_selfUpdate = true;
                 m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                 int totalRecords = m_reader.ReadInt32();
@@ -601,104 +610,110 @@ namespace MyPhotoIndex.ImageCache
                 // then renamed.
                 m_fileWatcher.Dispose();
                 m_fileStream.Dispose();
-
-                using (Stream s = m_fileStream = new FileStream(m_path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                // A failure before the new file is in place leaves this instance on the file it had.
+                try
                 {
-                    m_fileStream.Position = 4;
+                    using (Stream s = m_fileStream = new FileStream(m_path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    {
+                        m_fileStream.Position = 4;
+                        m_reader = new BinaryReader(m_fileStream);
+                        m_writer = new BinaryWriter(m_fileStream);
+
+                        using (Stream temp = new FileStream(tmpFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+                        {
+                            BinaryWriter td = new BinaryWriter(temp);
+
+                            m_fileStream.Position = 4;
+                            int totalRecords = m_reader.ReadInt32();
+
+                            Dictionary<int, ImageCacheRecord> valid = new Dictionary<int, ImageCacheRecord>();
+                            List<int> ids = new List<int>();
+
+                            for (int i = 0; i < totalRecords; i++)
+                            {
+                                int id = m_reader.ReadInt32();
+                                long position = m_reader.ReadInt64();
+                                int size = m_reader.ReadInt32();
+                                int originalSize = m_reader.ReadInt32();
+                                if (size != -1)
+                                {
+                                    try
+                                    {
+                                        valid.Add(id, new ImageCacheRecord(id, position, size, originalSize));
+                                        ids.Add(id);
+                                    }
+                                    catch
+                                    {
+                                    }
+                                }
+
+                            }
+
+                            ids.Sort(compareIds);
+
+                            temp.Position = 0;
+                            td.Write(DEFAULT_MAX_IMAGES);
+                            td.Write(ids.Count);
+
+                            int index = 0;
+                            // Uses this instance's capacity for image offsets, but the header always
+                            // records the default maximum.
+                            long tmpPosition = m_firstImageOffset;
+                            foreach (int id in ids)
+                            {
+                                temp.Position = index * SIZE_OF_RECORD + FIRST_RECORD_POSITION;
+                                ImageCacheRecord r = valid[id];
+                                td.Write(r.Id);
+                                td.Write(tmpPosition);
+                                td.Write(r.Size);
+                                td.Write(r.Size);
+
+                                byte[] jpegData = new byte[r.Size];
+                                m_fileStream.Position = r.Position;
+                                m_fileStream.Read(jpegData, 0, r.Size);
+                                temp.Position = tmpPosition;
+                                td.Write(jpegData);
+
+                                tmpPosition += r.Size;
+
+
+                                index++;
+
+                                if (null != progressDelegate)
+                                {
+                                    progressDelegate(ids.Count, index, tag);
+                                }
+                            }
+
+                        }
+                    }
+
+                    string suffix = String.Format("{0}{1}{2}{3}{4}{5}",
+                        DateTime.Now.Year,
+                        DateTime.Now.Month,
+                        DateTime.Now.Day,
+                        DateTime.Now.Hour,
+                        DateTime.Now.Minute,
+                        DateTime.Now.Second);
+                    // The old file is kept with a timestamp suffix rather than deleted.
+                    File.Move(m_path, m_path + suffix + ".old");
+                    File.Move(tmpFileName, m_path);
+                }
+                finally
+                {
+                    m_fileStream = new FileStream(m_path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
+
                     m_reader = new BinaryReader(m_fileStream);
                     m_writer = new BinaryWriter(m_fileStream);
 
-                    using (Stream temp = new FileStream(tmpFileName, FileMode.CreateNew, FileAccess.ReadWrite, FileShare.None))
-                    {
-                        BinaryWriter td = new BinaryWriter(temp);
+                    LoadIndex();
 
-                        m_fileStream.Position = 4;
-                        int totalRecords = m_reader.ReadInt32();
+                    m_selfUpdate = false;
 
-                        Dictionary<int, ImageCacheRecord> valid = new Dictionary<int, ImageCacheRecord>();
-                        List<int> ids = new List<int>();
-
-                        for (int i = 0; i < totalRecords; i++)
-                        {
-                            int id = m_reader.ReadInt32();
-                            long position = m_reader.ReadInt64();
-                            int size = m_reader.ReadInt32();
-                            int originalSize = m_reader.ReadInt32();
-                            if (size != -1)
-                            {
-                                try
-                                {
-                                    ids.Add(id);
-                                    valid.Add(id, new ImageCacheRecord(id, position, size, originalSize));
-                                }
-                                catch
-                                {
-                                }
-                            }
-
-                        }
-
-                        ids.Sort(compareIds);
-
-                        temp.Position = 0;
-                        td.Write(DEFAULT_MAX_IMAGES);
-                        td.Write(ids.Count);
-
-                        int index = 0;
-                        // Uses this instance's capacity for image offsets, but the header always
-                        // records the default maximum.
-                        long tmpPosition = m_firstImageOffset;
-                        foreach (int id in ids)
-                        {
-                            temp.Position = index * SIZE_OF_RECORD + FIRST_RECORD_POSITION;
-                            ImageCacheRecord r = valid[id];
-                            td.Write(r.Id);
-                            td.Write(tmpPosition);
-                            td.Write(r.Size);
-                            td.Write(r.Size);
-
-                            byte[] jpegData = new byte[r.Size];
-                            m_fileStream.Position = r.Position;
-                            m_fileStream.Read(jpegData, 0, r.Size);
-                            temp.Position = tmpPosition;
-                            td.Write(jpegData);
-
-                            tmpPosition += r.Size;
-
-
-                            index++;
-
-                            if (null != progressDelegate)
-                            {
-                                progressDelegate(ids.Count, index, tag);
-                            }
-                        }
-
-                    }
+                    m_fileWatcher = new FileSystemWatcher(System.IO.Path.GetDirectoryName(m_path), System.IO.Path.GetFileName(m_path));
+                    m_fileWatcher.Changed += new FileSystemEventHandler(m_fileWatcher_Changed);
+                    m_fileWatcher.EnableRaisingEvents = true;
                 }
-
-                string suffix = String.Format("{0}{1}{2}{3}{4}{5}",
-                    DateTime.Now.Year,
-                    DateTime.Now.Month,
-                    DateTime.Now.Day,
-                    DateTime.Now.Hour,
-                    DateTime.Now.Minute,
-                    DateTime.Now.Second);
-                // The old file is kept with a timestamp suffix rather than deleted.
-                File.Move(m_path, m_path + suffix + ".old");
-                File.Move(tmpFileName, m_path);
-
-                m_fileStream = new FileStream(m_path, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite);
-
-                m_reader = new BinaryReader(m_fileStream);
-                m_writer = new BinaryWriter(m_fileStream);
-
-                LoadIndex();
-
-                m_selfUpdate = false;
-
-                m_fileWatcher = new FileSystemWatcher(System.IO.Path.GetDirectoryName(m_path), System.IO.Path.GetFileName(m_path));
-                m_fileWatcher.Changed += new FileSystemEventHandler(m_fileWatcher_Changed);
 
             }
         }
