@@ -117,5 +117,14 @@ namespace MyPhotoIndex.Tests
             Assert.Equal(indexId, m_provider.GetDbIndexId());
             Assert.Equal("Default index", m_provider.GetDbIndexName());
         }
+
+        [Fact]
+        public void ConnectFailsWhenTheTablesCanNotBeBroughtUpToDate()
+        {
+            // An empty file opens as a database, but has no ImageTags table to add columns to.
+            string empty = Path.Combine(m_folder, "empty.db");
+            File.WriteAllBytes(empty, new byte[0]);
+            Assert.ThrowsAny<System.Data.Common.DbException>(() => m_provider.Connect(empty));
+        }
     }
 }

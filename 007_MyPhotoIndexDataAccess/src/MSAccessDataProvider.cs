@@ -74,8 +74,8 @@ namespace MyPhotoIndex.DataAccess
 		/// </summary>
 		private void ValidateDb()
 		{
-			// A failing statement is logged and the remaining steps are skipped, but Connect still
-			// returns true.
+			// A failing statement is logged and the remaining steps are skipped; the error goes on
+			// to Connect's caller.
 			try
 			{
 				//IndexInfo table
@@ -158,6 +158,7 @@ namespace MyPhotoIndex.DataAccess
 			catch(Exception ex)
 			{
 				Logger.Log(ex);
+				throw;
 			}
 		}
 
