@@ -60,18 +60,17 @@ namespace MyPhotoIndex.Plugins
 
         static public void LoadPlugins(IApplicationContext applicationContext)
         {
-            // The first exception thrown while loading a library ends the loop, so later libraries
-            // in the list are not tried.
-            try
+            // A library that fails to load is logged and the next one is tried.
+            foreach (Assembly assembly in m_assemblies)
             {
-                foreach (Assembly assembly in m_assemblies)
+                try
                 {
                     LoadOneAssembly(assembly, applicationContext);
                 }
-            }
-            catch (System.Exception e)
-            {
-                string message = e.Message;
+                catch (System.Exception e)
+                {
+                    Logger.Log(assembly.Location, e);
+                }
             }
         }
         static public void UnloadPlugins()
@@ -214,7 +213,15 @@ namespace MyPhotoIndex.Plugins
             // the same short name.
             foreach (Assembly assembly in m_assemblies)
             {
-                type = TypeFinder.FindType(assembly, shortName);
+                // A library whose types can't be listed is passed over, as LoadPlugins does.
+                try
+                {
+                    type = TypeFinder.FindType(assembly, shortName);
+                }
+                catch (ReflectionTypeLoadException)
+                {
+                    continue;
+                }
                 if (type != null)
                 {
                     return type;
