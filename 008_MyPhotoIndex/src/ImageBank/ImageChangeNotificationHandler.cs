@@ -91,7 +91,7 @@ namespace MyPhotoIndex.ImageBank
             for (int i = 0; i < m_watcherSupportedFileExtentions.Length; i++)
             {
                 m_watcherSupportedFileExtentionsString += m_watcherSupportedFileExtentions[i];
-                if (i - 1 < m_watcherSupportedFileExtentions.Length)
+                if (i + 1 < m_watcherSupportedFileExtentions.Length)
                 {
                     m_watcherSupportedFileExtentionsString += "|";
                 }
@@ -121,7 +121,10 @@ namespace MyPhotoIndex.ImageBank
                 m_directoryWatchers.Clear();
 
                 // Clearing the log lets the next notification for any image through at once.
-                m_changeLog.Clear();
+                lock (m_syncLock)
+                {
+                    m_changeLog.Clear();
+                }
 
                 // Set up image extentions strings
                 m_watcherSupportedFileExtentions = ImageFormatProviders.Default.SupportedImageExtentions;
@@ -130,7 +133,7 @@ namespace MyPhotoIndex.ImageBank
                 for (int i = 0; i < m_watcherSupportedFileExtentions.Length; i++)
                 {
                     m_watcherSupportedFileExtentionsString += m_watcherSupportedFileExtentions[i];
-                    if (i - 1 < m_watcherSupportedFileExtentions.Length)
+                    if (i + 1 < m_watcherSupportedFileExtentions.Length)
                     {
                         m_watcherSupportedFileExtentionsString += "|";
                     }
@@ -320,7 +323,11 @@ namespace MyPhotoIndex.ImageBank
             Thread.Sleep(1000);
             while (m_changesQueue.Count > 0)
             {
-                ImageCahngeNotificationPack changePack = m_changesQueue.Dequeue();
+                ImageCahngeNotificationPack changePack;
+                lock (m_syncLock)
+                {
+                    changePack = m_changesQueue.Dequeue();
+                }
                 if (changePack != null)
                 {
                     IImageData imageData = changePack.ImageData;
@@ -335,11 +342,16 @@ namespace MyPhotoIndex.ImageBank
                 }
                 Thread.Sleep(20);
             }
-            // Clearing the field under the lock lets the next notification start a fresh thread
-            // once this one has drained the queue.
-            lock (m_threadSyncLock)
+            // Clearing the field under the queue's lock lets the next notification start a fresh
+            // thread once this one has drained the queue; one queued since the last check starts it
+            // here.
+            lock (m_syncLock)
             {
                 m_changeProcessingThread = null;
+                if (m_changesQueue.Count > 0)
+                {
+                    InitChangeHandlerThread();
+                }
             }
         }
 
