@@ -324,7 +324,7 @@ namespace MyPhotoIndex
                 IImageFormatProvider provider = data.FormatProvider;
                 // m_oldBounds was captured above, before ImageChanged recentres m_drawingPoint for
                 // the new picture.
-                Image temp = provider.LoadImage(data);
+                Image loadedImage = provider.LoadImage(data);
 
                 // m_valid is cleared in OnClosing. Once the form is closing, the loaded picture is
                 // not marshalled back to it. The pictures are swapped on the UI thread, the one
@@ -343,7 +343,7 @@ namespace MyPhotoIndex
                             m_image = null;
                         }
 
-                        m_image = temp;
+                        m_image = loadedImage;
                         ImageChanged();
                     }));
                 }
