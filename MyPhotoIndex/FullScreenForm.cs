@@ -685,7 +685,7 @@ namespace MyPhotoIndex
             // Zoom is measured on width against the source picture and truncated. For example,
             // 1023 drawn of 2048 gives 49.95, shown as 49. m_image must not be null; every shown
             // caller checks it first.
-            double zoomNum = ((double)m_imageDrawSize.Width) / ((double)m_image.Width);
+            double zoomNum = ((double)m_imageDrawSize.Width) / m_image.Width;
             double zoomAsPercent = zoomNum * 100d;
 
             m_toolstrip.ImageZoomPercent = (int)zoomAsPercent;
