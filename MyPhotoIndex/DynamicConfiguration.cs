@@ -53,8 +53,7 @@ namespace MyPhotoIndex
                 using (StreamReader reader = new StreamReader(configFilePath))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(DynamicConfiguration));
-                    object test = serializer.Deserialize(reader);
-                    m_instance = (DynamicConfiguration)test;
+                    m_instance = (DynamicConfiguration)serializer.Deserialize(reader);
                 }
             }
             catch (Exception ex)
