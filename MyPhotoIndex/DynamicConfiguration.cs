@@ -91,7 +91,7 @@ namespace MyPhotoIndex
             }
         }
 
-        #region IDynamicSettingsProvider Members
+        #region ISettingsManager Members
         [XmlIgnoreAttribute]
         public IDynamicSetting[] Settings
         {
