@@ -93,12 +93,12 @@ namespace MyPhotoIndex
 
                 try
                 {
-                    string deIcfPath = ApplicationSettings.Default.IndexDb;
-                    if (!String.IsNullOrEmpty(deIcfPath))
+                    string indexDbPath = ApplicationSettings.Default.IndexDb;
+                    if (!String.IsNullOrEmpty(indexDbPath))
                     {
                         // The old index file sits beside the database with an .icf extension, e.g.
                         // "photos.db" gives "photos.icf".
-                        string icfPath = Path.ChangeExtension(deIcfPath, "icf");
+                        string icfPath = Path.ChangeExtension(indexDbPath, "icf");
                         string path = MyPhotoIndex.Utilities.ApplicationFolders.CachePath;
 
                         try
