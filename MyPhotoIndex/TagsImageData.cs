@@ -406,7 +406,7 @@ namespace MyPhotoIndex
             throw new Exception("The method or operation is not implemented.");
         }
 
-        public bool CategoryExists(int tagId)
+        public bool CategoryExists(int categoryId)
         {
             throw new Exception("The method or operation is not implemented.");
         }
