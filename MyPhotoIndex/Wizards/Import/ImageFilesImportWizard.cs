@@ -376,12 +376,9 @@ namespace MyPhotoIndex.Wizards.Import
 
         private void UpdateImportStatus(ImageDataImporterEventArgs e)
         {
-            // parameters that are passed must match those in delegate declaration
-            ImageDataImporterEventArgs args = e as ImageDataImporterEventArgs;
-
             // Show current file
             importedFileNameLabel.Text = string.Format(
-                MyPhotoIndex.Resources.Resources.FileImportWizard_ImportingMessage, args.CurrentFile);
+                MyPhotoIndex.Resources.Resources.FileImportWizard_ImportingMessage, e.CurrentFile);
             importedFileNameLabel.Refresh();
 
             importProgressLabel.Text = string.Format("{0}/{1}", e.FileOffset, m_allFiles.Count);
@@ -394,18 +391,18 @@ namespace MyPhotoIndex.Wizards.Import
                 this.pictureBox1.Image = null;
             }
 
-            if (args.Thumbnail != null)
+            if (e.Thumbnail != null)
             {
                 // A copy is shown, so the preview does not depend on how long the importer keeps
                 // its own thumbnail.
                 this.pictureBox1.Image = new Bitmap(
-                    args.Thumbnail);
+                    e.Thumbnail);
                 this.pictureBox1.Refresh();
             }
 
 
             // Show Progress
-            progressBar1.Value = args.FileOffset;
+            progressBar1.Value = e.FileOffset;
 
 
 
