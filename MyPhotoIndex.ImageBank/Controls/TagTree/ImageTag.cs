@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using MyPhotoIndex.Utilities;
 using MyPhotoIndex.Interfaces.Tagging;
+using MyPhotoIndex.Plugins.DataProviders;
 
 namespace MyPhotoIndex.Controls.TagTree
 {
@@ -64,25 +65,25 @@ namespace MyPhotoIndex.Controls.TagTree
     {
       m_childTags = new List<IImageTag>();
 
-      m_id = Convert.ToInt32(tagRow[0]);
+      m_id = Convert.ToInt32(tagRow[(int)TagsDataSourceColumnId.Id]);
 
-      if (!tagRow.IsNull(2))
+      if (!tagRow.IsNull((int)TagsDataSourceColumnId.Offset))
       {
-        m_offset = Convert.ToInt32(tagRow[2]);
+        m_offset = Convert.ToInt32(tagRow[(int)TagsDataSourceColumnId.Offset]);
       }
 
-      if (!tagRow.IsNull(3))
+      if (!tagRow.IsNull((int)TagsDataSourceColumnId.Name))
       {
-        m_name = Convert.ToString(tagRow[3]);
+        m_name = Convert.ToString(tagRow[(int)TagsDataSourceColumnId.Name]);
       }
-      if (!tagRow.IsNull(4))
+      if (!tagRow.IsNull((int)TagsDataSourceColumnId.Description))
       {
-        m_description = Convert.ToString(tagRow[4]);
+        m_description = Convert.ToString(tagRow[(int)TagsDataSourceColumnId.Description]);
       }
 
       // A parent id of zero or below marks a root tag; the row's parent id is not otherwise kept,
       // so Parent must be set afterwards to link the tag.
-      m_isRoot = (Convert.ToInt32(tagRow[1]) > 0) ? false : true;
+      m_isRoot = (Convert.ToInt32(tagRow[(int)TagsDataSourceColumnId.Parent]) > 0) ? false : true;
 
       if (!tagRow.IsNull("ReferenceDate"))
       {
@@ -92,9 +93,9 @@ namespace MyPhotoIndex.Controls.TagTree
       // A thumbnail that fails to decode is dropped and the tag loads without one.
       try
       {
-        if (!tagRow.IsNull(5))
+        if (!tagRow.IsNull((int)TagsDataSourceColumnId.Thambnail))
         {
-          m_thumbnail = ThumbnailUtilities.ThumbnailFromByteArray((byte[]) tagRow[5]);
+          m_thumbnail = ThumbnailUtilities.ThumbnailFromByteArray((byte[]) tagRow[(int)TagsDataSourceColumnId.Thambnail]);
         }
       }
       catch (Exception e)
@@ -111,9 +112,9 @@ namespace MyPhotoIndex.Controls.TagTree
       {
         m_physicalFolder = Convert.ToString(tagRow[7]);
       }
-      if (!tagRow.IsNull(2))
+      if (!tagRow.IsNull((int)TagsDataSourceColumnId.Offset))
       {
-        m_offset = Convert.ToInt32(tagRow[2]);
+        m_offset = Convert.ToInt32(tagRow[(int)TagsDataSourceColumnId.Offset]);
       }
       if (!tagRow.IsNull(8))
       {
