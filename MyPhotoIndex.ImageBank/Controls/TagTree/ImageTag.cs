@@ -98,9 +98,8 @@ namespace MyPhotoIndex.Controls.TagTree
           m_thumbnail = ThumbnailUtilities.ThumbnailFromByteArray((byte[]) tagRow[(int)TagsDataSourceColumnId.Thambnail]);
         }
       }
-      catch (Exception e)
+      catch (Exception)
       {
-        string s = e.Message;
       }
 
       if (!tagRow.IsNull(6))
