@@ -137,13 +137,13 @@ namespace MyPhotoIndex.Controls.TagTree
 				return string.Empty;
 			}
 
-			string sb = parent.Name;
+			string path = parent.Name;
 			if (parent.Parent != null)
 			{
-				sb = BuildPath(parent.Parent) + @"\" + sb;
+				path = BuildPath(parent.Parent) + @"\" + path;
 			}
 
-			return sb;
+			return path;
 		}
 
 		public bool IsRoot
