@@ -47,7 +47,7 @@ namespace MyPhotoIndex.Plugins.Histogram
                bmpimg.LockBits(new Rectangle(0, 0, bmpimg.Width, bmpimg.Height),
                                 ImageLockMode.ReadWrite, PixelFormat.Format24bppRgb);
 
-            byte* inen = (byte*)(void*)imageData.Scan0;
+            byte* pixel = (byte*)(void*)imageData.Scan0;
 
             // width of padding
             int mPadding = imageData.Stride - imageData.Width * 3;
@@ -56,7 +56,7 @@ namespace MyPhotoIndex.Plugins.Histogram
 
             for (int y = 0; y < imageData.Height; ++y)
             {
-                for (int x = 0; x < imageData.Width; ++x, inen += 3)
+                for (int x = 0; x < imageData.Width; ++x, pixel += 3)
                 {
                     // build histogram
                     int graypixel = 0;
@@ -65,24 +65,24 @@ namespace MyPhotoIndex.Plugins.Histogram
                         case HistogramType.Luminosity:
                             // Luminosity is the unweighted mean of the three channels. For
                             // example, (30+60+90)/3 = 60, which always stays within 0..255.
-                            graypixel = inen[0] + inen[1] + inen[2];
+                            graypixel = pixel[0] + pixel[1] + pixel[2];
                             graypixel /= 3;
                             break;
                         case HistogramType.Red:
-                            graypixel = inen[2];
+                            graypixel = pixel[2];
                             break;
                         case HistogramType.Green:
-                            graypixel = inen[1];
+                            graypixel = pixel[1];
                             break;
                         case HistogramType.Blue:
-                            graypixel = inen[0];
+                            graypixel = pixel[0];
                             break;
                     }
                     ++histogram[graypixel];
                 }
                 // Skips the alignment bytes at the end of each row. For example, a width of 10
                 // gives 30 pixel bytes in a 32-byte stride, so 2 bytes are skipped.
-                inen += mPadding;
+                pixel += mPadding;
             }
 
             bmpimg.UnlockBits(imageData);
