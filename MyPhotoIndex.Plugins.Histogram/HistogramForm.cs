@@ -14,8 +14,8 @@ namespace MyPhotoIndex.Plugins.Histogram
     /// </summary>
     class HistogramForm : AutoFadingForm    
     {
-        private Image ms_mutipleimages_notice = MyPhotoIndex.Plugins.Histogram.Properties.Resources.multiple_images_notice;
-        private Image ms_no_image_notice = MyPhotoIndex.Plugins.Histogram.Properties.Resources.no_image_notice;
+        private Image m_mutipleimages_notice = MyPhotoIndex.Plugins.Histogram.Properties.Resources.multiple_images_notice;
+        private Image m_no_image_notice = MyPhotoIndex.Plugins.Histogram.Properties.Resources.no_image_notice;
         private PictureBox pictureBox1;
         private IApplicationContext m_applicationContext;
         private ComboBox HistogramTypeComboBox;
@@ -118,7 +118,7 @@ namespace MyPhotoIndex.Plugins.Histogram
             // drawn histogram is disposed. A disposed notice could not be shown again.
             if (pictureBox1.Image != null)
             {
-                if (pictureBox1.Image != ms_mutipleimages_notice && pictureBox1.Image != ms_no_image_notice)
+                if (pictureBox1.Image != m_mutipleimages_notice && pictureBox1.Image != m_no_image_notice)
                 {
                     pictureBox1.Image.Dispose();
                 }
@@ -128,11 +128,11 @@ namespace MyPhotoIndex.Plugins.Histogram
             // selection was passed in) show a notice instead.
             if (m_selectedImages != null && m_selectedImages.Count > 1)
             {
-                pictureBox1.Image = ms_mutipleimages_notice;
+                pictureBox1.Image = m_mutipleimages_notice;
             }
             else if (m_selectedImages == null || m_selectedImages.Count == 0)
             {
-                pictureBox1.Image = ms_no_image_notice;
+                pictureBox1.Image = m_no_image_notice;
             }
             else if (m_selectedImages != null && m_selectedImages.Count > 0)
             {
