@@ -62,7 +62,7 @@ namespace MyPhotoIndex.Plugins.SlideShowEffects
                     // The source row equals the destination offset, so the strips line up only
                     // when newBounds has the image's pixel size.
                     graphics.DrawImage(
-                        (Image)newImage,
+                        newImage,
                         r,
                         0,
                         height,

@@ -71,7 +71,7 @@ namespace MyPhotoIndex.Plugins.SlideShowEffects
                     r.X = newBounds.X + width;
 
                     graphics.DrawImage(
-                        (Image)newImage,
+                        newImage,
                         r,
                         width,
                         0,

@@ -62,7 +62,7 @@ namespace MyPhotoIndex.Plugins.SlideShowEffects
                     // The source height is newImage.Height while the destination height is
                     // newBounds.Height, so each strip is scaled vertically when these two differ.
                     graphics.DrawImage(
-                        (Image)newImage,
+                        newImage,
                         r,
                         width,
                         0,

@@ -73,7 +73,7 @@ namespace MyPhotoIndex.Plugins.SlideShowEffects
                     // The source rectangle uses the same offset as the destination, so each strip
                     // maps one-to-one only when newBounds matches the image size in pixels.
                     graphics.DrawImage(
-                        (Image)newImage,
+                        newImage,
                         r,
                         0,
                         height,
