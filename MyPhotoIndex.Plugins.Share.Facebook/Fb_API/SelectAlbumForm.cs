@@ -276,7 +276,7 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
         {
             RadioButton button = sender as RadioButton;
 
-            bool t = false;
+            bool albumUnusable = false;
 
             photos_getAlbums_responseAlbum theAlbum = (photos_getAlbums_responseAlbum)comboBox1.SelectedItem;
             // The selected album's room matters only when the photos go into it.
@@ -284,16 +284,16 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
             {
                 if (Convert.ToInt32(theAlbum.size) + m_numOfImages > 60)
                 {
-                    t = true;
+                    albumUnusable = true;
                 }
                 else
                 {
-                    t = false;
+                    albumUnusable = false;
                 }
             }
             else if (SelectExistingRadioButton.Checked)
             {
-                t = true;
+                albumUnusable = true;
             }
 
             if (CreateNewRadioButton.Checked && button.Checked && m_freeText.TextLength == 0)
@@ -302,7 +302,7 @@ namespace MyPhotoIndex.Plugins.Share.Facebook.Fb_API
             }
             else
             {
-                if (t == false)
+                if (albumUnusable == false)
                 {
                     this.OkButtonEnabled = true;
                 }
