@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
 using System.IO;
-using System.IO;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Windows.Forms;
