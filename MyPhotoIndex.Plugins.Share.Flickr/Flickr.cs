@@ -86,9 +86,7 @@ namespace MyPhotoIndex.Plugins.Share.Flickr
             sigBuilder.Append("&frob=" + frob);
             sigBuilder.Append("&api_sig=" + signature);
 
-            string authUrl = sigBuilder.ToString();
-
-            return authUrl;
+            return sigBuilder.ToString();
         }
 
         /// <summary>
