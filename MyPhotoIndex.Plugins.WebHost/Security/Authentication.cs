@@ -108,8 +108,7 @@ namespace MyPhotoIndex.Plugins.WebHost.Security
 
             using (ICryptoTransform cryptoTransform = provider.CreateDecryptor(keyBytes, iv))
             {
-                byte[] decrypted = cryptoTransform.TransformFinalBlock(data, ivLength, data.Length - ivLength - mac.Length);
-                return decrypted;
+                return cryptoTransform.TransformFinalBlock(data, ivLength, data.Length - ivLength - mac.Length);
             }
         }
 
@@ -138,8 +137,7 @@ namespace MyPhotoIndex.Plugins.WebHost.Security
                 Buffer.BlockCopy(payload, 0, result, 0, payload.Length);
                 Buffer.BlockCopy(mac, 0, result, payload.Length, mac.Length);
 
-                string text = Convert.ToBase64String(result);
-                return text;
+                return Convert.ToBase64String(result);
             }
         }
 
