@@ -11,9 +11,8 @@ namespace MyPhotoIndex.Controls {
         private  ImageFramePainter() {
         }
         internal static void DrawBoxFrame(ImageInstance image, Rectangle frameRect, Graphics graphics) {
-            Pen borderPen = m_borderPen;
             graphics.DrawRectangle(Pens.White, frameRect);
-            graphics.DrawRectangle(borderPen, Rectangle.Inflate(frameRect, -1, -1));
+            graphics.DrawRectangle(m_borderPen, Rectangle.Inflate(frameRect, -1, -1));
         }
           
         private  static Pen m_borderPen = new Pen(Color.FromArgb(108, 131, 158));

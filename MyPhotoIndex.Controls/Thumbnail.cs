@@ -193,8 +193,7 @@ namespace MyPhotoIndex.Controls
 
                             if (ImageData.Encrypted)
                             {
-                                Rectangle r = imageRect;
-                                graphics.DrawImageUnscaled(ms_fileLockImage, r);
+                                graphics.DrawImageUnscaled(ms_fileLockImage, imageRect);
                             }
 
                             //Draw version image
@@ -488,11 +487,7 @@ namespace MyPhotoIndex.Controls
 					return new Rectangle(0, 0, 0, 0);
 				}				
 					
-				Rectangle rectTmp = Rectangle.Empty;
-
-				rectTmp = new Rectangle(new Point(FrameDrawingRect.Right - (ms_infoIconImage.Width + 8), FrameDrawingRect.Bottom - 20), new Size(ms_infoIconImage.Width, ms_infoIconImage.Height));
-
-				return rectTmp;
+				return new Rectangle(new Point(FrameDrawingRect.Right - (ms_infoIconImage.Width + 8), FrameDrawingRect.Bottom - 20), new Size(ms_infoIconImage.Width, ms_infoIconImage.Height));
 			}
 		}
 
