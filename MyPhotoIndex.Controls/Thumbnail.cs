@@ -484,7 +484,7 @@ namespace MyPhotoIndex.Controls
 
 				if (rect.Width < 90)
 				{
-					return new Rectangle(0, 0, 0, 0);
+					return Rectangle.Empty;
 				}				
 					
 				return new Rectangle(new Point(FrameDrawingRect.Right - (ms_infoIconImage.Width + 8), FrameDrawingRect.Bottom - 20), new Size(ms_infoIconImage.Width, ms_infoIconImage.Height));
