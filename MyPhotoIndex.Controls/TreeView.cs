@@ -318,9 +318,9 @@ namespace MyPhotoIndex.Controls
         /// <summary>
         /// The tag collection is passed straight to the inner tree, which builds its nodes from it.
         /// </summary>
-        public void Load(IImageTagCollection tagFactory)
+        public void Load(IImageTagCollection tagCollection)
         {
-            this.tv1.Load(tagFactory);
+            this.tv1.Load(tagCollection);
         }
 
         /// <summary>
