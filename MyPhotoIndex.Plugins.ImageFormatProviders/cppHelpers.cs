@@ -106,9 +106,9 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
 			// second release returns at the null check.
 			for (INT32 index = 0, count = m_args.Count + 1; index < count; ++index)
 			{
-				Module1.delete(m_argv[index]);
+				NativeMemory.delete(m_argv[index]);
 			}
-			Module1.delete((void*)m_argv);
+			NativeMemory.delete((void*)m_argv);
 			m_argv = null;
 		}
 		public void Dispose()

@@ -6,7 +6,7 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
     /// <summary>
     /// The native memory helpers that Args releases its argument vector with.
     /// </summary>
-    static class Module1
+    static class NativeMemory
     {
         /// <summary>
         /// Frees a block taken from the process heap (Marshal.AllocHGlobal).
