@@ -92,8 +92,7 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
 			{
 				// One more than the number of added values, so three Add calls give 4. ReleaseVars
 				// frees this same number of entries.
-				INT32 count = m_args.Count + 1;
-				return (count);
+				return m_args.Count + 1;
 			}
 		}
 		unsafe void ReleaseVars()
@@ -108,7 +107,7 @@ namespace MyPhotoIndex.Plugins.ImageFormatProviders
 			{
 				NativeMemory.delete(m_argv[index]);
 			}
-			NativeMemory.delete((void*)m_argv);
+			NativeMemory.delete(m_argv);
 			m_argv = null;
 		}
 		public void Dispose()
