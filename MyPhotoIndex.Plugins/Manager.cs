@@ -50,11 +50,9 @@ namespace MyPhotoIndex.Plugins
 
             // Only the folder's top level is scanned; libraries in subfolders are ignored.
             string[] pluginFiles = Directory.GetFiles(m_pluginsPath, "*.dll", SearchOption.TopDirectoryOnly);
-            Assembly assembly;
             foreach (string pluginFile in pluginFiles)
             {
-                assembly = Assembly.LoadFile(pluginFile);
-                m_assemblies.Add(assembly);
+                m_assemblies.Add(Assembly.LoadFile(pluginFile));
             }
         }
 
