@@ -155,9 +155,9 @@ namespace MyPhotoIndex.Plugins
             }
             return printPlugins.ToArray();
         }
-        static public ISharePlugin[] GetMailPlugins()
+        static public ISharePlugin[] GetSharePlugins()
         {
-            List<ISharePlugin> mailPlugins = new List<ISharePlugin>();
+            List<ISharePlugin> sharePlugins = new List<ISharePlugin>();
             Type targetType = typeof(ISharePlugin);
             Type targetInterface;
             foreach (IPlugin plugin in m_plugins)
@@ -165,15 +165,15 @@ namespace MyPhotoIndex.Plugins
                 targetInterface = plugin.GetType().GetInterface(targetType.Name);
                 if (targetInterface != null)
                 {
-                    mailPlugins.Add(plugin as ISharePlugin);
+                    sharePlugins.Add(plugin as ISharePlugin);
                 }
             }
             // Returns null, not an empty array, when no sharing plugin is loaded.
-            if (mailPlugins.Count == 0)
+            if (sharePlugins.Count == 0)
             {
                 return null;
             }
-            return mailPlugins.ToArray();
+            return sharePlugins.ToArray();
         }
 
 

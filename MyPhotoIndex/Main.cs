@@ -2124,7 +2124,7 @@ namespace MyPhotoIndex
         private void ShareSelectedImages()
         {
             ReadOnlyCollection<IImageData> images = GetSelectedImagesData();
-            ISharePlugin[] sharePlugins = Manager.GetMailPlugins();
+            ISharePlugin[] sharePlugins = Manager.GetSharePlugins();
             if (images.Count == 0 || sharePlugins == null)
             {
                 return;
