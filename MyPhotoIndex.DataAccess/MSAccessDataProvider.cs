@@ -223,9 +223,7 @@ namespace MyPhotoIndex.DataAccess
         public int GetImageListSize()
         {
             OleDbCommand cmd = new OleDbCommand("Select Count('A') from Images", m_dbConnection);
-            int res = (int)cmd.ExecuteScalar();
-
-            return res;
+            return (int)cmd.ExecuteScalar();
         }
 
         public string GetDbIndexName()
@@ -335,8 +333,6 @@ namespace MyPhotoIndex.DataAccess
 		/// <returns></returns>
 		public object GetColumnValue(int imageId, ImageDataSourceColumnId imageDataSourceColumnId)
 		{
-			MyPhotoIndexDataSet.ImagesDataTable imTable = new MyPhotoIndexDataSet.ImagesDataTable();
-
 			// The column name comes from the enum member's name, so each member must be spelled
 			// like its Images column.
 			string strQuery = "Select " + imageDataSourceColumnId.ToString() + " From Images Where Id = ?";
@@ -344,9 +340,7 @@ namespace MyPhotoIndex.DataAccess
 			{
 				cmd.Parameters.Add(new OleDbParameter("param1", imageId));
 
-				object val = cmd.ExecuteScalar(); 
-
-				return val;
+				return cmd.ExecuteScalar();
 			}
 		}
 
@@ -511,7 +505,7 @@ namespace MyPhotoIndex.DataAccess
 					}
 
 					dataAdapter.ContinueUpdateOnError = continueOnError;
-					int numrec = dataAdapter.Update(dataTable);
+					dataAdapter.Update(dataTable);
 				}
 			}
 		}
