@@ -205,7 +205,7 @@ namespace MyPhotoIndex.DataAccess
                     cmd = new OleDbCommand("Insert into IndexInfo(IndexId) values(@indexId)", m_dbConnection);
                     // OLE DB binds parameters by position, so the "param1" name does not have to
                     // match "@indexId".
-                    cmd.Parameters.Add(new OleDbParameter("param1", newIndexId.ToString()));
+                    cmd.Parameters.Add(new OleDbParameter("param1", newIndexId));
                     recCount = cmd.ExecuteNonQuery();
                 }
                 else
