@@ -456,9 +456,9 @@ namespace MyPhotoIndex.DataAccess
 			MyPhotoIndexDataSet.ImageTagsDataTable imageTagsDataTable = new MyPhotoIndexDataSet.ImageTagsDataTable();
 
 			// Tags come back ordered by Parent, then offset.
-			using(OleDbDataAdapter dt = new OleDbDataAdapter("select * from ImageTags order by Parent, offset", m_dbConnection))
+			using(OleDbDataAdapter adapter = new OleDbDataAdapter("select * from ImageTags order by Parent, offset", m_dbConnection))
 			{
-				dt.Fill(imageTagsDataTable);
+				adapter.Fill(imageTagsDataTable);
 
 				return imageTagsDataTable;
 			}
@@ -609,9 +609,9 @@ namespace MyPhotoIndex.DataAccess
 		{	
 			MyPhotoIndexDataSet.ImageCategoriesDataTable imageCategoriesDataTable = new MyPhotoIndexDataSet.ImageCategoriesDataTable();
 
-			using(OleDbDataAdapter dt = new OleDbDataAdapter("select * from ImageCategories order by Id", m_dbConnection))
+			using(OleDbDataAdapter adapter = new OleDbDataAdapter("select * from ImageCategories order by Id", m_dbConnection))
 			{
-				dt.Fill(imageCategoriesDataTable);
+				adapter.Fill(imageCategoriesDataTable);
 
 				return imageCategoriesDataTable;
 			}
@@ -625,9 +625,9 @@ namespace MyPhotoIndex.DataAccess
 		{
 			MyPhotoIndexDataSet.SavedQueriesDataTable savedQueriesDataTable = new MyPhotoIndexDataSet.SavedQueriesDataTable();
 
-			using(OleDbDataAdapter dt = new OleDbDataAdapter("select * from SavedQueries order by Id", m_dbConnection))
+			using(OleDbDataAdapter adapter = new OleDbDataAdapter("select * from SavedQueries order by Id", m_dbConnection))
 			{
-				dt.Fill(savedQueriesDataTable);
+				adapter.Fill(savedQueriesDataTable);
 
 				return savedQueriesDataTable;
 			}
