@@ -615,7 +615,7 @@ namespace MyPhotoIndex.ImageCache
                 {
                     using (Stream s = m_fileStream = new FileStream(m_path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
                     {
-                        m_fileStream.Position = 4;
+                        m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                         m_reader = new BinaryReader(m_fileStream);
                         m_writer = new BinaryWriter(m_fileStream);
 
@@ -623,7 +623,7 @@ namespace MyPhotoIndex.ImageCache
                         {
                             BinaryWriter td = new BinaryWriter(temp);
 
-                            m_fileStream.Position = 4;
+                            m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                             int totalRecords = m_reader.ReadInt32();
 
                             Dictionary<int, ImageCacheRecord> valid = new Dictionary<int, ImageCacheRecord>();
