@@ -192,7 +192,7 @@ namespace MyPhotoIndex.ImageCache
                     // The new file always uses the default index size, so image data starts after
                     // 1000001 records.
                     int positionInFile = FIRST_RECORD_POSITION + SIZE_OF_RECORD * DEFAULT_MAX_IMAGES;
-                    long tmpPosition = (long)positionInFile;
+                    long tmpPosition = positionInFile;
                     foreach (int id in ids)
                     {
                         temp.Position = index * SIZE_OF_RECORD + FIRST_RECORD_POSITION;
@@ -564,9 +564,9 @@ namespace MyPhotoIndex.ImageCache
             }
 
             m_writer.Write(r.Id);
-            m_writer.Write((long)r.Position);
-            m_writer.Write((int)r.Size);
-            m_writer.Write((int)r.OriginalSize);
+            m_writer.Write(r.Position);
+            m_writer.Write(r.Size);
+            m_writer.Write(r.OriginalSize);
 
             return r;
         }
