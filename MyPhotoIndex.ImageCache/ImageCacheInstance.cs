@@ -146,7 +146,6 @@ namespace MyPhotoIndex.ImageCache
             {
                 s.Position = 0;
                 BinaryReader sr = new BinaryReader(s);
-                BinaryWriter sw = new BinaryWriter(s);
 
                 using (FileStream temp = new FileStream(tmpFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 {
