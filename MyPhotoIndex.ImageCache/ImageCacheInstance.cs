@@ -742,7 +742,7 @@ namespace MyPhotoIndex.ImageCache
                 {
                     long position = m_fileStream.Position;
                     int id = m_reader.ReadInt32();
-                    long recordPosition = m_reader.ReadInt64();
+                    long imagePosition = m_reader.ReadInt64();
                     int size = m_reader.ReadInt32();
                     int originalSize = m_reader.ReadInt32();
                     // Counts whole slots, freed ones included.
@@ -764,7 +764,7 @@ namespace MyPhotoIndex.ImageCache
                 {
                     long position = m_fileStream.Position;
                     int id = m_reader.ReadInt32();
-                    long recordPosition = m_reader.ReadInt64();
+                    long imagePosition = m_reader.ReadInt64();
                     int size = m_reader.ReadInt32();
                     int originalSize = m_reader.ReadInt32();
 
