@@ -150,8 +150,8 @@ namespace MyPhotoIndex.ImageCache
                 using (FileStream temp = new FileStream(tmpFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                 {
                     temp.Position = 0;
-                    BinaryWriter td = new BinaryWriter(temp);
-                    td.Write(DEFAULT_MAX_IMAGES);
+                    BinaryWriter tempWriter = new BinaryWriter(temp);
+                    tempWriter.Write(DEFAULT_MAX_IMAGES);
 
 
                     int totalRecords = sr.ReadInt32();
@@ -186,7 +186,7 @@ namespace MyPhotoIndex.ImageCache
                         }
                     }
                     ids.Sort(compareIds);
-                    td.Write(ids.Count);
+                    tempWriter.Write(ids.Count);
                     int index = 0;
                     // The new file always uses the default index size, so image data starts after
                     // 1000001 records.
@@ -196,12 +196,12 @@ namespace MyPhotoIndex.ImageCache
                     {
                         temp.Position = index * SIZE_OF_RECORD + FIRST_RECORD_POSITION;
                         ImageCacheRecord r = valid[id];
-                        td.Write(r.Id);
-                        td.Write(tmpPosition);
-                        td.Write(r.Size);
+                        tempWriter.Write(r.Id);
+                        tempWriter.Write(tmpPosition);
+                        tempWriter.Write(r.Size);
                         // Size is written as the original size as well, so compacted slots have no
                         // spare room.
-                        td.Write(r.Size);
+                        tempWriter.Write(r.Size);
 
                         byte[] jpegData = new byte[r.Size];
                         s.Position = r.Position;
@@ -209,7 +209,7 @@ namespace MyPhotoIndex.ImageCache
                         // end of the copied image.
                         s.Read(jpegData, 0, r.Size);
                         temp.Position = tmpPosition;
-                        td.Write(jpegData);
+                        tempWriter.Write(jpegData);
 
                         tmpPosition += r.Size;
 
@@ -620,7 +620,7 @@ namespace MyPhotoIndex.ImageCache
 
                         using (Stream temp = new FileStream(tmpFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.None))
                         {
-                            BinaryWriter td = new BinaryWriter(temp);
+                            BinaryWriter tempWriter = new BinaryWriter(temp);
 
                             m_fileStream.Position = NUM_IMAGES_COUNTER_POSITION;
                             int totalRecords = m_reader.ReadInt32();
@@ -651,8 +651,8 @@ namespace MyPhotoIndex.ImageCache
                             ids.Sort(compareIds);
 
                             temp.Position = 0;
-                            td.Write(DEFAULT_MAX_IMAGES);
-                            td.Write(ids.Count);
+                            tempWriter.Write(DEFAULT_MAX_IMAGES);
+                            tempWriter.Write(ids.Count);
 
                             int index = 0;
                             // Uses this instance's capacity for image offsets, but the header always
@@ -662,16 +662,16 @@ namespace MyPhotoIndex.ImageCache
                             {
                                 temp.Position = index * SIZE_OF_RECORD + FIRST_RECORD_POSITION;
                                 ImageCacheRecord r = valid[id];
-                                td.Write(r.Id);
-                                td.Write(tmpPosition);
-                                td.Write(r.Size);
-                                td.Write(r.Size);
+                                tempWriter.Write(r.Id);
+                                tempWriter.Write(tmpPosition);
+                                tempWriter.Write(r.Size);
+                                tempWriter.Write(r.Size);
 
                                 byte[] jpegData = new byte[r.Size];
                                 m_fileStream.Position = r.Position;
                                 m_fileStream.Read(jpegData, 0, r.Size);
                                 temp.Position = tmpPosition;
-                                td.Write(jpegData);
+                                tempWriter.Write(jpegData);
 
                                 tmpPosition += r.Size;
 
