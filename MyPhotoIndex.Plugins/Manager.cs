@@ -128,9 +128,8 @@ namespace MyPhotoIndex.Plugins
                         }
                     }
                 }
-                catch (System.Exception e)
+                catch (System.Exception)
                 {
-                    string message = e.Message;
                 }
             }
         }
