@@ -151,7 +151,7 @@ namespace MyPhotoIndex.Plugins.Histogram
                 histopixel += (i + 5) * 3;
                 // Scaled so that the largest bin is 300 pixels tall. For example, a count of 50
                 // with MaxPeak 200 gives 75.
-                int maxvalue = (int)(((double)histogram[i] / (double)MaxPeak) * 300.0);
+                int maxvalue = (int)(((double)histogram[i] / MaxPeak) * 300.0);
                 for (int y = 0; y < maxvalue; ++y)
                 {
                     //Colour histogram bar
